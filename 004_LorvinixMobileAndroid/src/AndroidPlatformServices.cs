@@ -1,0 +1,75 @@
+using System;
+using System.IO;
+
+using Android.Content;
+using Android.Text;
+
+using Sytato.Utility.Data;
+using Sytato.Utility;
+
+namespace Lorvinix.Mobile.Android
+{
+	/// <summary>
+	/// Paths that are not rooted resolve against ApplicationSupportPath; rooted paths pass through
+	/// unchanged.
+	/// </summary>
+	internal class AndroidPlatformServices : PlatformServices
+	{
+		public AndroidPlatformServices()
+		{
+		}
+
+        public override string ApplicationSupportPath
+        {
+            // On Xamarin.Android MyDocuments maps to the app's private files folder.
+            get { return Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments); }
+        }
+
+		public override IConnectorProvider CreateLocalFileDatabase(string path, LocalFileDatabaseSettings settings)
+		{
+            return new LocalFileDatabase(path, settings);
+		}
+
+        public override String[] GetFiles(string path)
+        {
+            return Directory.GetFiles(ResolvePath(path));
+        }
+
+        public override Boolean CreateDirectory(string path)
+        {
+            // CreateDirectory does nothing if the folder already exists, so this returns true then
+            // too.
+            return Directory.CreateDirectory(ResolvePath(path)).Exists;
+        }
+
+        public override Boolean DirectoryExists(string path)
+        {
+            return Directory.Exists(ResolvePath(path));
+        }
+
+        public override bool FileExists(string path)
+        {
+            return File.Exists(ResolvePath(path));
+        }
+
+        public override void Move(string sourceFileName, string destFileName)
+        {
+            // File.Move throws if the destination already exists.
+            File.Move(ResolvePath(sourceFileName), ResolvePath(destFileName));
+        }
+
+        public override bool TryDeleteFile(string path)
+        {
+            // Here the path goes to FileUtility.TryDelete unresolved, unlike the other members.
+            return FileUtility.TryDelete(path);
+        }
+
+        string ResolvePath(string path)
+        {
+            if (!Path.IsPathRooted(path))
+                path = Path.Combine(this.ApplicationSupportPath, path);
+
+            return path;
+        }
+	}
+}
