@@ -4,8 +4,8 @@ using System.IO;
 using Android.Content;
 using Android.Text;
 
-using Sytato.Utility.Data;
-using Sytato.Utility;
+using Libronix.Utility.Data;
+using Libronix.Utility;
 
 namespace Lorvinix.Mobile.Android
 {

@@ -4,9 +4,9 @@ using System.Threading.Tasks;
 
 using Android.Content;
 
-using Sytato.Utility;
-using Sytato.Utility.IfNotNull;
-using Sytato.Utility.Logging;
+using Libronix.Utility;
+using Libronix.Utility.IfNotNull;
+using Libronix.Utility.Logging;
 
 using Lorvinix.Mobile.Update;
 

@@ -34,7 +34,7 @@ namespace Lorvinix.Mobile.Android
             var windowManager       = global::Android.App.Application.Context.GetSystemService(global::Android.Content.Context.WindowService).JavaCast<IWindowManager>(); 
             var display             = windowManager.DefaultDisplay;
 
-            Sytato.Utility.Verify.IsNotNull(display);
+            Libronix.Utility.Verify.IsNotNull(display);
             DisplayMetrics metrics  = new DisplayMetrics();
             display.GetMetrics(metrics);
             m_density               = metrics.Density;

@@ -1,6 +1,6 @@
 using Cirrious.CrossCore.Core;
-using Sytato.Utility;
-using Sytato.Utility.Logging;
+using Libronix.Utility;
+using Libronix.Utility.Logging;
 using System;
 using System.Linq.Expressions;
 

@@ -2,7 +2,7 @@ using Cirrious.MvvmCross.ViewModels;
 using Cirrious.MvvmCross.Parse.StringDictionary;
 using System;
 using System.Collections.Generic;
-using Sytato.Utility;
+using Libronix.Utility;
 
 namespace Lorvinix.Mobile.ViewModels
 {

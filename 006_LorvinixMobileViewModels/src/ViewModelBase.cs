@@ -1,9 +1,8 @@
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Core;
 using Cirrious.MvvmCross.ViewModels;
-using Sytato.Utility;
-using Sytato.Utility.Logging;
-using Sytato.Utility.Portable;
+using Libronix.Utility;
+using Libronix.Utility.Logging;
 using Lorvinix.Mobile.ViewModels.Services;
 using Lorvinix.Mobile.ViewModels.Util;
 using System;

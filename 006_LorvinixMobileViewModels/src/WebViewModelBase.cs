@@ -5,7 +5,6 @@ using System.Windows.Input;
 using Cirrious.MvvmCross.ViewModels;
 using Libronix.Utility;
 using Libronix.Utility.Logging;
-using Lorvinix.Utility;
 
 namespace Lorvinix.Mobile.ViewModels
 {
@@ -295,10 +294,10 @@ namespace Lorvinix.Mobile.ViewModels
                 uri.Scheme != "http" &&
                 uri.Scheme != "https")
             {
-                return NavigationRequestStatus.Cancel;
+                return NavigationRequestStatus.Handled;
             }
 
-            return NavigationRequestStatus.Continue;
+            return NavigationRequestStatus.NotHandled;
         }
 
         protected virtual bool NavigateForwardCore()

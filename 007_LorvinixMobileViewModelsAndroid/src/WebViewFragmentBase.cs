@@ -9,10 +9,10 @@ using Android.OS;
 using Android.Webkit;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.WeakSubscription;
-using Sytato.Utility;
-using Sytato.Utility.IfNotNull;
-using Sytato.Utility.Logging;
-using Sytato.Utility.Net;
+using Libronix.Utility;
+using Libronix.Utility.IfNotNull;
+using Libronix.Utility.Logging;
+using Libronix.Utility.Net;
 using Lorvinix.Mobile.Android;
 using Lorvinix.Mobile.Update;
 
@@ -70,7 +70,7 @@ namespace Lorvinix.Mobile.ViewModels.Android
         {
             // The view and the view model can arrive in either order. Whichever of SetWebView and
             // OnViewModelSet comes second triggers OnViewAndViewModelReady.
-            m_androidWebViewController = new OurAndroidWebViewController(Mvx.Resolve<ApplicationInfo>(), Mvx.Resolve<Sytato.Utility.Net.CookieManager>(), this);
+            m_androidWebViewController = new OurAndroidWebViewController(Mvx.Resolve<ApplicationInfo>(), Mvx.Resolve<Libronix.Utility.Net.CookieManager>(), this);
             m_androidWebViewController.AttachToView(webView);
 
             if (ViewModel != null)
@@ -120,7 +120,7 @@ namespace Lorvinix.Mobile.ViewModels.Android
             {
                 // Unsubscription only happens when a view model exists, matching the subscriptions
                 // made in OnViewAndViewModelReady.
-                Sytato.Utility.DisposableUtility.Dispose(ref m_disposables);
+                Libronix.Utility.DisposableUtility.Dispose(ref m_disposables);
 
                 ViewModel.ReloadRequested -= WebBaseViewModel_RetryRequested;
                 ViewModel.NavigateBackRequested -= WebBaseViewModel_NavigateBackRequested;
@@ -258,7 +258,7 @@ namespace Lorvinix.Mobile.ViewModels.Android
     
         sealed class OurAndroidWebViewController : AndroidWebViewController
         {
-            public OurAndroidWebViewController(ApplicationInfo applicationInfo, Sytato.Utility.Net.CookieManager cookieManager, WebViewFragmentBase<TViewModel> fragment)
+            public OurAndroidWebViewController(ApplicationInfo applicationInfo, Libronix.Utility.Net.CookieManager cookieManager, WebViewFragmentBase<TViewModel> fragment)
                 : base(applicationInfo, cookieManager)
             {
                 Fragment = fragment;
@@ -303,7 +303,7 @@ namespace Lorvinix.Mobile.ViewModels.Android
             {
                 // The view model decides. A Handled result stops the web view from loading the URL
                 // itself, and any other status lets it load normally.
-                var result = Fragment.ViewModel.HandleNavigationRequest(System.Net.Http.HttpMethod.Get, new Uri(url), NavigationRequestType.Regular) == NavigationRequestStatus.Handled;
+                var result = Fragment.ViewModel.HandleNavigationRequest(System.Net.Http.HttpMethod.Get, new Uri(url), NavigationRequestType.LinkClicked) == NavigationRequestStatus.Handled;
                 Log.Debug("ShouldOverrideUrlLoadingCore for {0} returned {1}", url, result);
                 return result;
             }

@@ -3,7 +3,6 @@ using System.Resources;
 using BibleScreen.Core.Properties;
 using BibleScreen.Core.Util;
 using Cirrious.MvvmCross.ViewModels;
-using Lorvinix.Utility;
 
 namespace BibleScreen.Core.ViewModels
 {

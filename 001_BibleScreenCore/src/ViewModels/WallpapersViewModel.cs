@@ -105,8 +105,8 @@ namespace BibleScreen.Core.ViewModels
             // parameters.
             ShowViewModel<WallpaperViewModel>(new
             {
-                id = item.Id,
-                reference = item.ReferenceText,
+                verseId = item.Id,
+                title = item.ReferenceText,
             });
         }
 

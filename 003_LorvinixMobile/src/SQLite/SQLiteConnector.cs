@@ -185,13 +185,13 @@ namespace Lorvinix.Mobile.SQLite
 		private void VerifyOk(int rc)
 		{
 			if (rc != raw.SQLITE_OK)
-				throw new SQLiteConnectorException(raw.sqlite3_errmsg(m_db), rc);
+				throw new SQLiteConnectorException(raw.sqlite3_errmsg(m_db).utf8_to_string(), rc);
 		}
 
 		private void VerifyDone(int rc)
 		{
 			if (rc != raw.SQLITE_DONE)
-				throw new SQLiteConnectorException(raw.sqlite3_errmsg(m_db), rc);
+				throw new SQLiteConnectorException(raw.sqlite3_errmsg(m_db).utf8_to_string(), rc);
 		}
 
 		/// <summary>
@@ -203,6 +203,7 @@ namespace Lorvinix.Mobile.SQLite
 			while (text != null)
 			{
 				text = text.Trim();
+				if (text.Length == 0) yield break; // SQLitePCLRaw 2.x gives "" (not null) for an empty tail
 				int rc = raw.sqlite3_prepare_v2(this.m_db, text, out var stmt, out text);
 
 				VerifyOk(rc);

@@ -65,7 +65,7 @@ namespace Lorvinix.Mobile.SQLite
 
 				if (rc != raw.SQLITE_OK)
 				{
-					string message = raw.sqlite3_errmsg(db);
+					string message = raw.sqlite3_errmsg(db).utf8_to_string();
 					throw new SQLiteConnectorException(message, rc);
 				}
 			}
@@ -79,11 +79,11 @@ namespace Lorvinix.Mobile.SQLite
 		{
 			if (t == typeof(string))
 			{
-				return raw.sqlite3_column_text(stmt, index);
+				return raw.sqlite3_column_text(stmt, index).utf8_to_string();
 			}
 			else if (t == typeof(byte[]))
 			{
-				return raw.sqlite3_column_blob(stmt, index);
+				return raw.sqlite3_column_blob(stmt, index).ToArray();
 			}
 			else
 			{

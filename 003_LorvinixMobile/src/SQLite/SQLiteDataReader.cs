@@ -58,7 +58,7 @@ namespace Lorvinix.Mobile.SQLite
 			case raw.SQLITE_DONE:
 				return false;
 			default:
-				throw new SQLiteConnectorException(raw.sqlite3_errmsg(m_db), result);
+				throw new SQLiteConnectorException(raw.sqlite3_errmsg(m_db).utf8_to_string(), result);
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace Lorvinix.Mobile.SQLite
 
 		public long GetBytes(int i, long fieldOffset, byte[] buffer, int bufferoffset, int length)
 		{
-			var blob = raw.sqlite3_column_blob(m_statements.Current, i);
+			var blob = raw.sqlite3_column_blob(m_statements.Current, i).ToArray();
 			// Copies exactly length bytes starting at fieldOffset; a range past the end of the
 			// blob throws instead of returning a shorter count.
 			Array.Copy(blob, (int) fieldOffset, buffer, bufferoffset, length);
@@ -160,7 +160,7 @@ namespace Lorvinix.Mobile.SQLite
 
 		public string GetName(int i)
 		{
-			return raw.sqlite3_column_name(m_statements.Current, i);
+			return raw.sqlite3_column_name(m_statements.Current, i).utf8_to_string();
 		}
 
 		/// <summary>
@@ -181,7 +181,7 @@ namespace Lorvinix.Mobile.SQLite
 
 		public string GetString(int i)
 		{
-			return raw.sqlite3_column_text(m_statements.Current, i);
+			return raw.sqlite3_column_text(m_statements.Current, i).utf8_to_string();
 		}
 
 		public object GetValue(int i)

@@ -1,9 +1,9 @@
 using System.Diagnostics.Contracts;
 using Lorvinix.Mobile.ViewModels.Services;
-using Sytato.Utility;
+using Libronix.Utility;
 using System.Linq;
 using System.Resources;
-using Sytato.Utility.Logging;
+using Libronix.Utility.Logging;
 
 namespace Lorvinix.Mobile.ViewModels.Util
 {
