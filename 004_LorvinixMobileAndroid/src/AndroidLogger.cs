@@ -33,7 +33,7 @@ namespace Lorvinix.Mobile.Android
 					global::Android.Util.Log.Info(m_tag, logMessage);
 					break;
 
-				case SimpleLoggerCore.LogLevel.Warning:
+				case SimpleLoggerCore.LogLevel.Warn:
 					global::Android.Util.Log.Warn(m_tag, logMessage);
 					break;
 

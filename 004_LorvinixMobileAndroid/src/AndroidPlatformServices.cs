@@ -6,6 +6,9 @@ using Android.Text;
 
 using Libronix.Utility.Data;
 using Libronix.Utility;
+using Lorvinix.Mobile.SQLite;
+
+[assembly: Lorvinix.Mobile.PlatformServicesType(typeof(Lorvinix.Mobile.Android.AndroidPlatformServices))]
 
 namespace Lorvinix.Mobile.Android
 {
@@ -17,6 +20,7 @@ namespace Lorvinix.Mobile.Android
 	{
 		public AndroidPlatformServices()
 		{
+			SQLitePCL.Batteries_V2.Init();
 		}
 
         public override string ApplicationSupportPath
@@ -27,7 +31,7 @@ namespace Lorvinix.Mobile.Android
 
 		public override IConnectorProvider CreateLocalFileDatabase(string path, LocalFileDatabaseSettings settings)
 		{
-            return new LocalFileDatabase(path, settings);
+            return new SQLiteConnectorProvider(path, settings.ValidateDatabase, settings.CreateDatabase);
 		}
 
         public override String[] GetFiles(string path)

@@ -10,7 +10,6 @@ using Android.Widget;
 using Com.Lorvinix.Androidjavautility.Webchromeclient;
 using JetBrains.Annotations;
 using Libronix.Utility;
-using Libronix.Utility.Extensions;
 using Libronix.Utility.Logging;
 using Libronix.Utility.Net;
 using CookieManager = Libronix.Utility.Net.CookieManager;

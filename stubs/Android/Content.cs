@@ -9,6 +9,8 @@ using System.Xml.Linq;
 using Android.App;
 using Android.Content.PM;
 using Android.Content.Res;
+using Android.Graphics;
+using Android.Graphics.Drawables;
 using Android.Net;
 using Android.OS;
 using Android.Util;
@@ -28,7 +30,6 @@ namespace Android.Content
 		public const string InputMethodService = "input_method";
 		public const string WallpaperService = "wallpaper";
 		public const string LayoutInflaterService = "layout_inflater";
-
 		static readonly ConnectivityManager s_connectivity = new ConnectivityManager();
 		static readonly WindowManager s_windowManager = new WindowManager();
 		static readonly InputMethodManager s_inputMethods = new InputMethodManager();
@@ -52,43 +53,17 @@ namespace Android.Content
 			}
 		}
 
-		public virtual Context ApplicationContext
-		{
-			get { return Application.Context; }
-		}
-
-		public string PackageName
-		{
-			get { return Device.PackageName; }
-		}
-
-		public PackageManager PackageManager
-		{
-			get { return new PackageManager(); }
-		}
-
-		public Resources Resources
-		{
-			get { return Resources.Instance; }
-		}
-
-		public string GetString(int resId)
-		{
-			return Resources.GetString(resId);
-		}
+		public virtual Context ApplicationContext => Application.Context;
+		public string PackageName => Device.PackageName;
+		public PackageManager PackageManager => new PackageManager();
+		public Resources Resources => Resources.Instance;
+		public string GetString(int resId) => Resources.GetString(resId);
 
 		/// <summary>
 		/// The app's private files folder: the user's documents folder, as on Xamarin.Android.
 		/// </summary>
-		public Java.IO.File FilesDir
-		{
-			get { return new Java.IO.File(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments, System.Environment.SpecialFolderOption.Create)); }
-		}
-
-		public Java.IO.File CacheDir
-		{
-			get { return new Java.IO.File(Directory.CreateDirectory(Path.Combine(FilesDir.Path, ".cache")).FullName); }
-		}
+		public Java.IO.File FilesDir => new Java.IO.File(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments, System.Environment.SpecialFolderOption.Create));
+		public Java.IO.File CacheDir => new Java.IO.File(Directory.CreateDirectory(Path.Combine(FilesDir.Path, ".cache")).FullName);
 
 		/// <summary>
 		/// Outside an activity the intent needs <see cref="ActivityFlags.NewTask"/>.
@@ -141,20 +116,9 @@ namespace Android.Content
 		{
 		}
 
-		public IntentFilter(string action)
-		{
-			AddAction(action);
-		}
-
-		public void AddAction(string action)
-		{
-			m_actions.Add(action);
-		}
-
-		public bool HasAction(string action)
-		{
-			return m_actions.Contains(action);
-		}
+		public IntentFilter(string action) => AddAction(action);
+		public void AddAction(string action) => m_actions.Add(action);
+		public bool HasAction(string action) => m_actions.Contains(action);
 	}
 
 	[Flags]
@@ -162,6 +126,7 @@ namespace Android.Content
 	{
 		GrantReadUriPermission = 0x1,
 		NewTask = 0x10000000,
+		ClearTask = 0x8000,
 	}
 
 	/// <summary>
@@ -179,7 +144,6 @@ namespace Android.Content
 		public const string ExtraStream = "android.intent.extra.STREAM";
 		public const string ExtraIntent = "android.intent.extra.INTENT";
 		public const string ExtraTitle = "android.intent.extra.TITLE";
-
 		readonly List<string> m_categories = new List<string>();
 		Bundle m_extras;
 
@@ -187,21 +151,12 @@ namespace Android.Content
 		{
 		}
 
-		public Intent(string action)
-		{
-			Action = action;
-		}
+		public Intent(string action) => Action = action;
 
 		public Intent(string action, Android.Net.Uri uri)
-			: this(action)
-		{
-			Data = uri;
-		}
+			: this(action) => Data = uri;
 
-		public Intent(Context packageContext, Type type)
-		{
-			Component = type;
-		}
+		public Intent(Context packageContext, Type type) => Component = type;
 
 		public string Action { get; set; }
 		public Android.Net.Uri Data { get; set; }
@@ -213,21 +168,7 @@ namespace Android.Content
 		/// </summary>
 		public Type Component { get; private set; }
 
-		public ICollection<string> Categories
-		{
-			get { return m_categories; }
-		}
-
-		public Bundle Extras
-		{
-			get { return m_extras == null ? null : new Bundle(m_extras); }
-		}
-
-		public Intent SetClass(Context packageContext, Type type)
-		{
-			Component = type;
-			return this;
-		}
+		public Bundle Extras => m_extras == null ? null : new Bundle(m_extras);
 
 		public Intent SetType(string type)
 		{
@@ -261,7 +202,6 @@ namespace Android.Content
 
 		public Intent PutExtra(string name, string value) => Put(name, value);
 		public Intent PutExtra(string name, int value) => Put(name, value);
-		public Intent PutExtra(string name, long value) => Put(name, value);
 		public Intent PutExtra(string name, bool value) => Put(name, value);
 		public Intent PutExtra(string name, Bundle value) => Put(name, value);
 		public Intent PutExtra(string name, IParcelable value) => Put(name, value);
@@ -320,12 +260,16 @@ namespace Android.Content
 		void OnClick(IDialogInterface dialog, int which);
 	}
 
+	public enum DialogButtonType
+	{
+		Positive = -1,
+		Negative = -2,
+		Neutral = -3,
+	}
+
 	public class DialogClickEventArgs : EventArgs
 	{
-		public DialogClickEventArgs(int which)
-		{
-			Which = which;
-		}
+		public DialogClickEventArgs(int which) => Which = which;
 
 		public int Which { get; }
 	}
@@ -351,6 +295,14 @@ namespace Android.Content.PM
 			if (packageName != Device.PackageName)
 				throw new IllegalArgumentException("Unknown package: " + packageName);
 			return Device.InstallerPackageName;
+		}
+
+		/// <summary>
+		/// The launcher activity of the app; null for any other package.
+		/// </summary>
+		public Intent GetLaunchIntentForPackage(string packageName)
+		{
+			return packageName == Device.PackageName ? new Intent(Application.Context, Device.LauncherActivity) : null;
 		}
 
 		public class NameNotFoundException : Java.Lang.Exception
@@ -382,16 +334,6 @@ namespace Android.Content.Res
 		{
 		}
 
-		public DisplayMetrics DisplayMetrics
-		{
-			get
-			{
-				var metrics = new DisplayMetrics();
-				new Display().GetMetrics(metrics);
-				return metrics;
-			}
-		}
-
 		/// <summary>"drawable/name", "android:id/home".</summary>
 		static string FullName(int id)
 		{
@@ -400,12 +342,20 @@ namespace Android.Content.Res
 		}
 
 		public string GetResourceEntryName(int id) => FullName(id).Split('/')[1];
-		public string GetResourceTypeName(int id) => FullName(id).Split('/')[0].Split(':').Last();
 
 		public int GetIdentifier(string name, string defType, string defPackage)
 		{
 			Load();
 			return s_ids.TryGetValue((defPackage == "android" ? "android:" : "") + defType + "/" + name, out var id) ? id : 0;
+		}
+
+		/// <summary>
+		/// A BitmapDrawable for an image file; other drawables only know their name.
+		/// </summary>
+		public Drawable GetDrawable(int id)
+		{
+			var bitmap = BitmapFactory.DecodeResource(this, id, null);
+			return bitmap != null ? new BitmapDrawable(this, bitmap) : new Drawable("@" + FullName(id));
 		}
 
 		public string GetString(int id)
@@ -439,19 +389,16 @@ namespace Android.Content.Res
 		/// <summary>
 		/// The XML file of a layout, menu or xml resource.
 		/// </summary>
-		internal static XDocument LoadXml(int id)
-		{
-			return XDocument.Load(FindFile(id) ?? throw new NotFoundException("File for resource " + FullName(id)));
-		}
+		internal static XDocument LoadXml(int id) => XDocument.Load(FindFile(id) ?? throw new NotFoundException("File for resource " + FullName(id)));
 
 		/// <summary>
-		/// The resource's file, for a drawable the one for the display's density first; its density (0 when unqualified).
+		/// The resource's file, for a drawable the one closest to the display's density, with its folder's density.
 		/// </summary>
 		internal static string FindFile(int id, out int density)
 		{
 			var parts = FullName(id).Split('/');
 			var root = Path.Combine(Device.BaseDirectory, "Resources");
-			var folders = Directory.Exists(root) ? Directory.GetDirectories(root, parts[0] + "*").OrderBy(x => Math.Abs(FolderDensity(x) - Device.DensityDpi)).ToArray() : new string[0];
+			var folders = Directory.Exists(root) ? Directory.GetDirectories(root, parts[0] + "*").OrderBy(x => Math.Abs(FolderDensity(x) - Device.DensityDpi)).ThenBy(x => x.Length).ToArray() : new string[0];
 			foreach (var folder in folders)
 			{
 				var file = Directory.GetFiles(folder, parts[1] + ".*").FirstOrDefault(x => Path.GetFileName(x).Split('.')[0] == parts[1]);
@@ -465,10 +412,7 @@ namespace Android.Content.Res
 			return null;
 		}
 
-		internal static string FindFile(int id)
-		{
-			return FindFile(id, out _);
-		}
+		internal static string FindFile(int id) => FindFile(id, out _);
 
 		static int FolderDensity(string folder)
 		{

@@ -48,7 +48,6 @@ namespace Android
 		/// <summary>Broadcast receivers registered by the app.</summary>
 		internal static readonly List<(Context Context, BroadcastReceiver Receiver, IntentFilter Filter)> Receivers = new List<(Context, BroadcastReceiver, IntentFilter)>();
 		internal static readonly List<Activity> ActivityStack = new List<Activity>();
-
 		static Assembly s_appAssembly;
 		static Assembly s_resourceAssembly;
 		static Type s_resourceClass;
@@ -59,23 +58,13 @@ namespace Android
 		public static ConnectivityType NetworkType { get; private set; } = ConnectivityType.Wifi;
 
 		/// <summary>The activity back stack, bottom first.</summary>
-		public static IReadOnlyList<Activity> Activities
-		{
-			get { return ActivityStack; }
-		}
-
-		public static Activity CurrentActivity
-		{
-			get { return ActivityStack.LastOrDefault(); }
-		}
+		public static IReadOnlyList<Activity> Activities => ActivityStack;
+		public static Activity CurrentActivity => ActivityStack.LastOrDefault();
 
 		/// <summary>The running daydream, if any.</summary>
 		public static DreamService Dream { get; internal set; }
 
-		public static WallpaperManager Wallpaper
-		{
-			get { return s_wallpaper ?? (s_wallpaper = new WallpaperManager()); }
-		}
+		public static WallpaperManager Wallpaper => s_wallpaper ?? (s_wallpaper = new WallpaperManager());
 
 		/// <summary>The app's assembly: by default the loaded one whose Resource class has UpdateIdValues.</summary>
 		public static Assembly AppAssembly
@@ -98,10 +87,7 @@ namespace Android
 			}
 		}
 
-		static Type FindResourceClass(IEnumerable<Assembly> assemblies)
-		{
-			return assemblies.SelectMany(x => x.GetExportedTypes()).FirstOrDefault(x => x.Name == "Resource" && x.DeclaringType == null && x.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.Static) != null);
-		}
+		static Type FindResourceClass(IEnumerable<Assembly> assemblies) => assemblies.SelectMany(x => x.GetExportedTypes()).FirstOrDefault(x => x.Name == "Resource" && x.DeclaringType == null && x.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.Static) != null);
 
 		/// <summary>From the manifest unless set.</summary>
 		public static string PackageName
@@ -120,10 +106,7 @@ namespace Android
 		}
 
 		/// <summary>The activity marked MainLauncher in the app's assembly.</summary>
-		public static Type LauncherActivity
-		{
-			get { return AppAssembly?.GetTypes().FirstOrDefault(x => x.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true); }
-		}
+		public static Type LauncherActivity => AppAssembly?.GetTypes().FirstOrDefault(x => x.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
 
 		/// <summary>Turns the network on or off and sends the connectivity broadcast.</summary>
 		public static void SetNetwork(bool connected, ConnectivityType type = ConnectivityType.Wifi)
@@ -135,11 +118,28 @@ namespace Android
 			Application.Context.SendBroadcast(intent);
 		}
 
-		/// <summary>Runs the action on the UI thread and waits for it.</summary>
-		public static void Invoke(Action action)
+		/// <summary>
+		/// Back to a fresh device for the next test: no activities, dialogs, dream, receivers or records; network on.
+		/// </summary>
+		public static void Reset()
 		{
-			Looper.MainLooper.Invoke(action);
+			Invoke(() =>
+			{
+				ActivityStack.Clear();
+				Dialogs.Clear();
+				Receivers.Clear();
+				Dream = null;
+				IntentsSent.Clear();
+				Toasts.Clear();
+				Crashes.Clear();
+				s_wallpaper = null;
+				IsConnected = true;
+				NetworkType = ConnectivityType.Wifi;
+			});
 		}
+
+		/// <summary>Runs the action on the UI thread and waits for it.</summary>
+		public static void Invoke(Action action) => Looper.MainLooper.Invoke(action);
 
 		public static T Invoke<T>(Func<T> function)
 		{
@@ -149,10 +149,7 @@ namespace Android
 		}
 
 		/// <summary>Starts an activity of the app the way the launcher does.</summary>
-		public static void Launch(Type activityType)
-		{
-			Application.Context.StartActivity(new Intent(Application.Context, activityType).AddFlags(ActivityFlags.NewTask));
-		}
+		public static void Launch(Type activityType) => Application.Context.StartActivity(new Intent(Application.Context, activityType).AddFlags(ActivityFlags.NewTask));
 
 		/// <summary>The back key: cancels the top dialog, or goes to the current activity.</summary>
 		public static void PressBack()
@@ -180,15 +177,8 @@ namespace Android
 			});
 		}
 
-		public static void StopDream()
-		{
-			Invoke(() => Dream?.Stop());
-		}
-
-		internal static void Post(Action action, long delayMillis = 0)
-		{
-			Looper.MainLooper.Enqueue(action, delayMillis, null);
-		}
+		public static void StopDream() => Invoke(() => Dream?.Stop());
+		internal static void Post(Action action, long delayMillis = 0) => Looper.MainLooper.Enqueue(action, delayMillis, null);
 
 		internal static void SendOut(Intent intent)
 		{

@@ -8,7 +8,7 @@ namespace Java.Lang
 	/// <summary>
 	/// Base of every bound Java object. Wrapped .NET values (strings, numbers, arrays) keep their value.
 	/// </summary>
-	public class Object : Android.Runtime.IJavaObject, IDisposable
+	public class Object : Android.Runtime.IJavaObject
 	{
 		internal readonly object m_value;
 
@@ -16,49 +16,14 @@ namespace Java.Lang
 		{
 		}
 
-		internal Object(object value)
-		{
-			m_value = value;
-		}
-
-		public Class Class
-		{
-			get { return new Class(GetType()); }
-		}
-
-		public void Dispose()
-		{
-		}
-
-		public override string ToString()
-		{
-			return m_value != null ? m_value.ToString() : base.ToString();
-		}
-
-		public override bool Equals(object obj)
-		{
-			return m_value != null ? obj is Object other && Equals(m_value, other.m_value) : base.Equals(obj);
-		}
-
-		public override int GetHashCode()
-		{
-			return m_value != null ? m_value.GetHashCode() : base.GetHashCode();
-		}
-
-		public static implicit operator Object(string value)
-		{
-			return value == null ? null : new String(value);
-		}
-
-		public static implicit operator Object(Object[] value)
-		{
-			return value == null ? null : new Object(value);
-		}
-
-		public static explicit operator int(Object value)
-		{
-			return Convert.ToInt32(value.m_value);
-		}
+		internal Object(object value) => m_value = value;
+		public Class Class => new Class(GetType());
+		public override string ToString() => m_value != null ? m_value.ToString() : base.ToString();
+		public override bool Equals(object obj) => m_value != null ? obj is Object other && Equals(m_value, other.m_value) : base.Equals(obj);
+		public override int GetHashCode() => m_value != null ? m_value.GetHashCode() : base.GetHashCode();
+		public static implicit operator Object(string value) => value == null ? null : new String(value);
+		public static implicit operator Object(Object[] value) => value == null ? null : new Object(value);
+		public static explicit operator int(Object value) => Convert.ToInt32(value.m_value);
 	}
 
 	public sealed class String : Object, ICharSequence
@@ -68,10 +33,7 @@ namespace Java.Lang
 		{
 		}
 
-		public int Length()
-		{
-			return ((string) m_value).Length;
-		}
+		public int Length() => ((string) m_value).Length;
 	}
 
 	public interface ICharSequence : Android.Runtime.IJavaObject
@@ -90,21 +52,8 @@ namespace Java.Lang
 	public sealed class Class : Object
 	{
 		internal readonly Type m_type;
-
-		internal Class(Type type)
-		{
-			m_type = type;
-		}
-
-		public static Class FromType(Type type)
-		{
-			return new Class(type);
-		}
-
-		public string Name
-		{
-			get { return m_type.FullName; }
-		}
+		internal Class(Type type) => m_type = type;
+		public static Class FromType(Type type) => new Class(type);
 
 		public Reflect.Method GetMethod(string name, params Class[] parameterTypes)
 		{
@@ -122,18 +71,12 @@ namespace Java.Lang
 		{
 		}
 
-		public static Runtime GetRuntime()
-		{
-			return new Runtime();
-		}
+		public static Runtime GetRuntime() => new Runtime();
 
 		/// <summary>
 		/// The app's heap limit in bytes.
 		/// </summary>
-		public long MaxMemory()
-		{
-			return Device.HeapLimit;
-		}
+		public long MaxMemory() => Device.HeapLimit;
 	}
 
 	public class Exception : System.Exception
@@ -182,11 +125,7 @@ namespace Java.Lang.Reflect
 	public sealed class Method : Object
 	{
 		readonly System.Reflection.MethodInfo m_method;
-
-		internal Method(System.Reflection.MethodInfo method)
-		{
-			m_method = method;
-		}
+		internal Method(System.Reflection.MethodInfo method) => m_method = method;
 
 		public Object Invoke(Object receiver, params Object[] args)
 		{
@@ -209,54 +148,16 @@ namespace Java.IO
 	public class File : Java.Lang.Object
 	{
 		readonly string m_path;
-
-		public File(string path)
-		{
-			m_path = path;
-		}
+		public File(string path) => m_path = path;
 
 		public File(File parent, string child)
 			: this(System.IO.Path.Combine(parent.m_path, child))
 		{
 		}
 
-		public File(string parent, string child)
-			: this(System.IO.Path.Combine(parent, child))
-		{
-		}
-
-		public string Path
-		{
-			get { return m_path; }
-		}
-
-		public string AbsolutePath
-		{
-			get { return System.IO.Path.GetFullPath(m_path); }
-		}
-
-		public string Name
-		{
-			get { return System.IO.Path.GetFileName(m_path); }
-		}
-
-		public bool Exists()
-		{
-			return System.IO.File.Exists(m_path) || System.IO.Directory.Exists(m_path);
-		}
-
-		public bool Mkdirs()
-		{
-			if (Exists())
-				return false;
-			System.IO.Directory.CreateDirectory(m_path);
-			return true;
-		}
-
-		public override string ToString()
-		{
-			return m_path;
-		}
+		public string Path => m_path;
+		public string AbsolutePath => System.IO.Path.GetFullPath(m_path);
+		public override string ToString() => m_path;
 	}
 }
 
@@ -265,10 +166,7 @@ namespace Java.Interop
 	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
 	public sealed class ExportAttribute : Attribute
 	{
-		public ExportAttribute(string name)
-		{
-			Name = name;
-		}
+		public ExportAttribute(string name) => Name = name;
 
 		public string Name { get; }
 	}
@@ -311,10 +209,7 @@ namespace Android.Runtime
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field)]
 	public sealed class RegisterAttribute : Attribute
 	{
-		public RegisterAttribute(string name)
-		{
-			Name = name;
-		}
+		public RegisterAttribute(string name) => Name = name;
 
 		public string Name { get; }
 	}

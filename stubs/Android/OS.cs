@@ -36,22 +36,12 @@ namespace Android.OS
 			}
 		}
 
-		public static Looper MyLooper()
-		{
-			return t_current;
-		}
-
-		public Thread Thread
-		{
-			get { return m_thread; }
-		}
+		public static Looper MyLooper() => t_current;
+		public Thread Thread => m_thread;
 
 		internal SynchronizationContext SynchronizationContext { get; }
 
-		internal bool IsCurrentThread
-		{
-			get { return Thread.CurrentThread == m_thread; }
-		}
+		internal bool IsCurrentThread => Thread.CurrentThread == m_thread;
 
 		internal void Enqueue(Action action, long delayMillis, object token)
 		{
@@ -140,26 +130,10 @@ namespace Android.OS
 		sealed class LooperSynchronizationContext : SynchronizationContext
 		{
 			readonly Looper m_looper;
-
-			public LooperSynchronizationContext(Looper looper)
-			{
-				m_looper = looper;
-			}
-
-			public override void Post(SendOrPostCallback d, object state)
-			{
-				m_looper.Enqueue(() => d(state), 0, null);
-			}
-
-			public override void Send(SendOrPostCallback d, object state)
-			{
-				m_looper.Invoke(() => d(state));
-			}
-
-			public override SynchronizationContext CreateCopy()
-			{
-				return this;
-			}
+			public LooperSynchronizationContext(Looper looper) => m_looper = looper;
+			public override void Post(SendOrPostCallback d, object state) => m_looper.Enqueue(() => d(state), 0, null);
+			public override void Send(SendOrPostCallback d, object state) => m_looper.Invoke(() => d(state));
+			public override SynchronizationContext CreateCopy() => this;
 		}
 	}
 
@@ -175,25 +149,10 @@ namespace Android.OS
 		{
 		}
 
-		public Handler(Looper looper)
-		{
-			m_looper = looper;
-		}
-
-		public Looper Looper
-		{
-			get { return m_looper; }
-		}
-
-		public bool Post(Action action)
-		{
-			return PostDelayed(action, 0);
-		}
-
-		public bool Post(IRunnable runnable)
-		{
-			return PostDelayed(runnable, 0);
-		}
+		public Handler(Looper looper) => m_looper = looper;
+		public Looper Looper => m_looper;
+		public bool Post(Action action) => PostDelayed(action, 0);
+		public bool Post(IRunnable runnable) => PostDelayed(runnable, 0);
 
 		public bool PostDelayed(Action action, long delayMillis)
 		{
@@ -207,15 +166,8 @@ namespace Android.OS
 			return true;
 		}
 
-		public void RemoveCallbacks(Action action)
-		{
-			m_looper.Remove(Tuple.Create(this, (object) action));
-		}
-
-		public void RemoveCallbacks(IRunnable runnable)
-		{
-			m_looper.Remove(Tuple.Create(this, (object) runnable));
-		}
+		public void RemoveCallbacks(Action action) => m_looper.Remove(Tuple.Create(this, (object) action));
+		public void RemoveCallbacks(IRunnable runnable) => m_looper.Remove(Tuple.Create(this, (object) runnable));
 	}
 
 	public interface IParcelable : Android.Runtime.IJavaObject
@@ -241,35 +193,10 @@ namespace Android.OS
 		{
 		}
 
-		public Bundle(Bundle other)
-		{
-			PutAll(other);
-		}
-
-		public int Size()
-		{
-			return m_values.Count;
-		}
-
-		public bool ContainsKey(string key)
-		{
-			return m_values.ContainsKey(key);
-		}
-
-		public ICollection<string> KeySet()
-		{
-			return m_values.Keys;
-		}
-
-		public object Get(string key)
-		{
-			return m_values.TryGetValue(key, out var value) ? value : null;
-		}
-
-		public void Remove(string key)
-		{
-			m_values.Remove(key);
-		}
+		public Bundle(Bundle other) => PutAll(other);
+		public bool ContainsKey(string key) => m_values.ContainsKey(key);
+		public ICollection<string> KeySet() => m_values.Keys;
+		public object Get(string key) => m_values.TryGetValue(key, out var value) ? value : null;
 
 		public void PutAll(Bundle other)
 		{
@@ -277,10 +204,7 @@ namespace Android.OS
 				m_values[pair.Key] = pair.Value;
 		}
 
-		internal void Put(string key, object value)
-		{
-			m_values[key] = value;
-		}
+		internal void Put(string key, object value) => m_values[key] = value;
 
 		T Get<T>(string key, T defaultValue)
 		{
@@ -293,8 +217,6 @@ namespace Android.OS
 		public void PutInt(string key, int value) => Put(key, value);
 		public int GetInt(string key) => Get(key, 0);
 		public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
-		public void PutLong(string key, long value) => Put(key, value);
-		public long GetLong(string key) => Get(key, 0L);
 		public void PutBoolean(string key, bool value) => Put(key, value);
 		public bool GetBoolean(string key) => Get(key, false);
 		public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
@@ -304,21 +226,14 @@ namespace Android.OS
 		public string[] GetStringArray(string key) => Get<string[]>(key, null);
 		public void PutParcelable(string key, IParcelable value) => Put(key, value);
 		public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
-
-		public override string ToString()
-		{
-			return "Bundle[" + string.Join(", ", m_values.Keys) + "]";
-		}
+		public override string ToString() => "Bundle[" + string.Join(", ", m_values.Keys) + "]";
 	}
 
 	public static class Build
 	{
 		public static class VERSION
 		{
-			public static BuildVersionCodes SdkInt
-			{
-				get { return Device.SdkInt; }
-			}
+			public static BuildVersionCodes SdkInt => Device.SdkInt;
 		}
 	}
 

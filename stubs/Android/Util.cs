@@ -94,25 +94,10 @@ namespace Android.Util
 			m_attributes = element.Attributes().Where(x => !x.IsNamespaceDeclaration).ToArray();
 		}
 
-		public int AttributeCount
-		{
-			get { return m_attributes.Length; }
-		}
-
-		public string GetAttributeName(int index)
-		{
-			return m_attributes[index].Name.LocalName;
-		}
-
-		public string GetAttributeValue(int index)
-		{
-			return m_attributes[index].Value;
-		}
-
-		public string GetAttributeValue(string namespaceUri, string name)
-		{
-			return m_attributes.FirstOrDefault(x => x.Name.LocalName == name && x.Name.NamespaceName == (namespaceUri ?? ""))?.Value;
-		}
+		public int AttributeCount => m_attributes.Length;
+		public string GetAttributeName(int index) => m_attributes[index].Name.LocalName;
+		public string GetAttributeValue(int index) => m_attributes[index].Value;
+		public string GetAttributeValue(string namespaceUri, string name) => m_attributes.FirstOrDefault(x => x.Name.LocalName == name && x.Name.NamespaceName == (namespaceUri ?? ""))?.Value;
 
 		public string this[string androidName]
 		{
@@ -122,10 +107,7 @@ namespace Android.Util
 		/// <summary>
 		/// The attributes as written, keyed "prefix:name".
 		/// </summary>
-		public Dictionary<string, string> ToDictionary()
-		{
-			return m_attributes.ToDictionary(x => x.Name.Namespace == XNamespace.None ? x.Name.LocalName : m_element.GetPrefixOfNamespace(x.Name.Namespace) + ":" + x.Name.LocalName, x => x.Value);
-		}
+		public Dictionary<string, string> ToDictionary() => m_attributes.ToDictionary(x => x.Name.Namespace == XNamespace.None ? x.Name.LocalName : m_element.GetPrefixOfNamespace(x.Name.Namespace) + ":" + x.Name.LocalName, x => x.Value);
 	}
 
 	/// <summary>
@@ -137,10 +119,7 @@ namespace Android.Util
 		readonly int m_maxSize;
 		int m_size;
 
-		public LruCache(int maxSize)
-		{
-			m_maxSize = maxSize;
-		}
+		public LruCache(int maxSize) => m_maxSize = maxSize;
 
 		public Java.Lang.Object Get(Java.Lang.Object key)
 		{
@@ -177,10 +156,7 @@ namespace Android.Util
 			}
 		}
 
-		protected virtual int SizeOf(Java.Lang.Object key, Java.Lang.Object value)
-		{
-			return 1;
-		}
+		protected virtual int SizeOf(Java.Lang.Object key, Java.Lang.Object value) => 1;
 
 		LinkedListNode<KeyValuePair<Java.Lang.Object, Java.Lang.Object>> Find(Java.Lang.Object key)
 		{

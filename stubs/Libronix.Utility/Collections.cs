@@ -79,6 +79,11 @@ namespace Libronix.Utility
 		{
 			return dictionary.TryGetValue(key, out var value) ? value : default(TValue);
 		}
+
+		public static ReadOnlyDictionary<TKey, TValue> AsReadOnly<TKey, TValue>(this IDictionary<TKey, TValue> dictionary)
+		{
+			return new ReadOnlyDictionary<TKey, TValue>(dictionary);
+		}
 	}
 
 	public static class ComparisonUtility

@@ -31,10 +31,18 @@ namespace Libronix.Utility
 	}
 
 	/// <summary>
-	/// A value that holds for the length of a scope (declared by the app model; not used further).
+	/// A value that holds for the length of a scope: SetValue gives a scope that puts the old value back.
 	/// </summary>
 	public sealed class Scoped<T>
 	{
+		public T Value { get; private set; }
+
+		public Scope SetValue(T value)
+		{
+			T old = Value;
+			Value = value;
+			return Scope.Create(() => Value = old);
+		}
 	}
 
 	/// <summary>

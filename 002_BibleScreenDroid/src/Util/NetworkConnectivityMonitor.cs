@@ -1,7 +1,6 @@
 using Android.App;
 using Android.Net;
 using Android.OS;
-using BibleScreen.Core.Events;
 using Cirrious.CrossCore;
 using Java.Lang;
 using Libronix.Utility.IfNotNull;

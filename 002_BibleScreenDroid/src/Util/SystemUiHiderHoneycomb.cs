@@ -91,7 +91,7 @@ namespace BibleScreen.Droid.Util
 			else
 			{
 				// The system bars are visible.
-				mAnchorView.SystemUiVisibility = mShowFlags;
+				mAnchorView.SystemUiVisibility = (StatusBarVisibility)mShowFlags;
 
 				// Before Jelly Bean, also show the action bar and leave full screen.
 				if ((int)Build.VERSION.SdkInt < Convert.ToInt32(BuildVersionCodes.JellyBean))
@@ -110,12 +110,12 @@ namespace BibleScreen.Droid.Util
 		/// </summary>
 		public override void Hide()
 		{
-			mAnchorView.SystemUiVisibility = mHideFlags;
+			mAnchorView.SystemUiVisibility = (StatusBarVisibility)mHideFlags;
 		}
 
 		public override void Show()
 		{
-			mAnchorView.SystemUiVisibility = mShowFlags;
+			mAnchorView.SystemUiVisibility = (StatusBarVisibility)mShowFlags;
 		}
 
 		public override bool Visible

@@ -31,17 +31,17 @@ namespace BibleScreen.Droid.Views
 
             Title = CoreResources.AboutViewTitle;
 
-            SetContentView(Resource.Layout.AboutView);
+            SetContentView(Resource.Layout.activity_about);
 
             ActionBar.DisplayOptions |= ActionBarDisplayOptions.HomeAsUp;
 
-            var aboutComputerScreensTextView = (TextView)FindViewById(Resource.Id.aboutComputerScreensText);
+            var aboutComputerScreensTextView = (TextView)FindViewById(Resource.Id.computer_screens_description);
             // Html.FromHtml turns the resource markup into URL spans, and the movement method on
             // the next lines makes those links clickable.
             aboutComputerScreensTextView.TextFormatted = StripUnderlines(Html.FromHtml(CoreResources.AboutComputerScreensText));
             aboutComputerScreensTextView.MovementMethod = LinkMovementMethod.Instance;
             
-            var aboutDigitalFrameTextView = (TextView)FindViewById(Resource.Id.aboutDigitalFramesText);
+            var aboutDigitalFrameTextView = (TextView)FindViewById(Resource.Id.digital_photo_frames_description);
             aboutDigitalFrameTextView.TextFormatted = StripUnderlines(Html.FromHtml(CoreResources.AboutDigitalPhotoFramesText));
             aboutDigitalFrameTextView.MovementMethod = LinkMovementMethod.Instance;
             // A dialog fragment restored by the system after recreation has no view model, so it
@@ -52,7 +52,7 @@ namespace BibleScreen.Droid.Views
                 dialog.ViewModel = AboutViewModel.EmailUpdatesViewModel;
             }
 
-            FindViewById(Resource.Id.emailUpdatesLayout).Click += (sender, args) =>
+            FindViewById(Resource.Id.email_button).Click += (sender, args) =>
             {
                 var emailUpdatesDialogFragment = new EmailUpdatesDialogFragment { ViewModel = AboutViewModel.EmailUpdatesViewModel };
                 emailUpdatesDialogFragment.Show(FragmentManager, c_emailUpdatesDialogTag);

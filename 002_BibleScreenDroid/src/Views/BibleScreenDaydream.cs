@@ -45,10 +45,10 @@ namespace BibleScreen.Droid.Views
             base.OnAttachedToWindow();
             ScreenBright = false;
             Fullscreen = true;
-            SetContentView(Resource.Layout.BibleScreenDaydreamLayout);
+            SetContentView(Resource.Layout.activity_bible_screen_daydream);
 
-            m_videoView = (VideoView)FindViewById(Resource.Id.videoView);
-            var splashScreen = FindViewById(Resource.Id.daydreamSplash);
+            m_videoView = (VideoView)FindViewById(Resource.Id.surface_view);
+            var splashScreen = FindViewById(Resource.Id.daydream_splash_screen);
 
             m_videoView.Prepared += (preparedSender, preparedArgs) =>
             {
@@ -85,8 +85,8 @@ namespace BibleScreen.Droid.Views
         private void ShowErrorScreen()
         {
             // Show error state
-            FindViewById(Resource.Id.daydreamSplash).Visibility = ViewStates.Visible;
-            FindViewById(Resource.Id.daydreamError).Visibility = ViewStates.Visible;
+            FindViewById(Resource.Id.daydream_splash_screen).Visibility = ViewStates.Visible;
+            FindViewById(Resource.Id.daydream_error).Visibility = ViewStates.Visible;
         }
 
         public override void OnDreamingStarted()

@@ -45,14 +45,14 @@ namespace BibleScreen.Droid.Views
 
             Mvx.TaggedTrace(c_tag, "onCreate");
 
-            SetContentView(Resource.Layout.VideoFeedView);
+            SetContentView(Resource.Layout.activity_bible_screen_video_feed);
 
             m_networkConnectivityMonitor = new NetworkConnectivityMonitor();
             m_networkConnectivityMonitor.NetworkConnectivityChanged += NetworkConnectivityMonitor_NetworkConnectivityChanged;
 
-            m_playPause = (ImageButton) FindViewById(Resource.Id.playPause);
-            m_muteToggle = (ImageButton)FindViewById(Resource.Id.muteToggle);
-            m_bottomControls = FindViewById(Resource.Id.bottomControls);
+            m_playPause = (ImageButton) FindViewById(Resource.Id.play_pause_button);
+            m_muteToggle = (ImageButton)FindViewById(Resource.Id.mute_button);
+            m_bottomControls = FindViewById(Resource.Id.bottom_controls);
 
             var contentView = FindViewById(Android.Resource.Id.Content);
             int flags = SystemUiHider.FLAG_HIDE_NAVIGATION;
@@ -73,7 +73,7 @@ namespace BibleScreen.Droid.Views
                 args.Handled = false;
             };
 
-            m_videoView = (VideoView) FindViewById(Resource.Id.videoView);
+            m_videoView = (VideoView) FindViewById(Resource.Id.surface_view);
             m_videoView.SystemUiVisibility = (StatusBarVisibility)SystemUiFlags.LayoutStable;
 
             m_videoView.Error += (sender, args) =>
@@ -132,15 +132,15 @@ namespace BibleScreen.Droid.Views
                 VideoFeedViewModel.OnPlaybackCompleted();
             };
 
-            m_playPause.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.ShowPlayingState ? Resource.Drawable.pause : Resource.Drawable.play));
-            m_muteToggle.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.IsMuted ? Resource.Drawable.muted : Resource.Drawable.unmuted));
+            m_playPause.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.ShowPlayingState ? Resource.Drawable.ic_action_pause : Resource.Drawable.ic_action_play));
+            m_muteToggle.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.IsMuted ? Resource.Drawable.ic_action_volume_muted : Resource.Drawable.ic_action_volume_on));
 
             VideoFeedViewModel.PropertyChanged += (sender, args) =>
             {
                 if (NotifyPropertyChangedUtility.HasChanged(args, VideoFeedViewModel.IsMutedPropertyName))
                 {
                     Mvx.TaggedTrace(c_tag, "HasChanged: IsMuted");
-                    m_muteToggle.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.IsMuted ? Resource.Drawable.muted : Resource.Drawable.unmuted));
+                    m_muteToggle.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.IsMuted ? Resource.Drawable.ic_action_volume_muted : Resource.Drawable.ic_action_volume_on));
                     if (m_mediaPlayer != null)
                     {
                         var volume = VideoFeedViewModel.IsMuted ? 0.0f : 1.0f;
@@ -166,7 +166,7 @@ namespace BibleScreen.Droid.Views
                 if (NotifyPropertyChangedUtility.HasChanged(args, VideoFeedViewModel.ShowPlayingStatePropertyName))
                 {
                     Mvx.TaggedTrace(c_tag, "HasChanged: ShowPlayingState");
-                    m_playPause.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.ShowPlayingState ? Resource.Drawable.pause : Resource.Drawable.play));
+                    m_playPause.SetImageBitmap(BitmapUtility.CreateFromResource(Resources, VideoFeedViewModel.ShowPlayingState ? Resource.Drawable.ic_action_pause : Resource.Drawable.ic_action_play));
                 }
 
                 if (NotifyPropertyChangedUtility.HasChanged(args, VideoFeedViewModel.PlaybackRequestedPropertyName))
@@ -244,9 +244,9 @@ namespace BibleScreen.Droid.Views
 
         public override bool OnCreateOptionsMenu(IMenu menu)
         {
-            this.MenuInflater.Inflate(Resource.Menu.overflow, menu);
+            this.MenuInflater.Inflate(Resource.Menu.video_feed_menu, menu);
 
-            var shareItem = menu.FindItem(Resource.Id.menuShare);
+            var shareItem = menu.FindItem(Resource.Id.action_share);
             shareItem.SetTitle("Share");
             var shareActionProvider = (ShareActionProvider)shareItem.ActionProvider;
 
@@ -259,10 +259,10 @@ namespace BibleScreen.Droid.Views
             intent.SetType("text/plain");
             shareActionProvider.SetShareIntent(intent);
 
-            IMenuItem wallpapersItem = menu.FindItem(Resource.Id.menuWallpapers);
+            IMenuItem wallpapersItem = menu.FindItem(Resource.Id.action_wallpapers);
             wallpapersItem.SetTitle("Wallpapers");
 
-            IMenuItem aboutItem = menu.FindItem(Resource.Id.menuAbout);
+            IMenuItem aboutItem = menu.FindItem(Resource.Id.action_about);
             aboutItem.SetTitle("About");
 
             return base.OnCreateOptionsMenu(menu);
@@ -322,13 +322,13 @@ namespace BibleScreen.Droid.Views
         {
             switch (item.ItemId)
             {
-                case Resource.Id.menuWallpapers:
+                case Resource.Id.action_wallpapers:
                     if (VideoFeedViewModel.ShowWallpapersCommand.CanExecute(null))
                     {
                         VideoFeedViewModel.ShowWallpapersCommand.Execute(null);
                     }
                     return true;
-                case Resource.Id.menuAbout:
+                case Resource.Id.action_about:
                     if (VideoFeedViewModel.ShowAboutCommand.CanExecute(null))
                     {
                         VideoFeedViewModel.ShowAboutCommand.Execute(null);

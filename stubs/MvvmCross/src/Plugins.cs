@@ -38,5 +38,10 @@ namespace Chance.MvvmCross.Plugins.UserInteraction
 		/// Shows a message with one button; completes when it is dismissed.
 		/// </summary>
 		Task AlertAsync(string message, string title = "", string okButton = "OK");
+
+		/// <summary>
+		/// Asks a yes/no question; true when the OK button is chosen.
+		/// </summary>
+		Task<bool> ConfirmAsync(string message, string title = "", string okButton = "OK", string cancelButton = "Cancel");
 	}
 }
