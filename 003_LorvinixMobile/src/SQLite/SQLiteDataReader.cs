@@ -43,7 +43,7 @@ namespace Lorvinix.Mobile.SQLite
 		public bool NextResult()
 		{
 			m_statements.Current.Dispose();
-			return m_statements.MoveNext();
+			return MoveNextStatement();
 		}
 
 		public bool Read()
@@ -246,7 +246,17 @@ namespace Lorvinix.Mobile.SQLite
 			m_parameterNamesAndValues = parameterNamesAndValues;
 			// Moves to the first statement at once, so Read works without calling NextResult
 			// first.
-			m_statements.MoveNext();
+			MoveNextStatement();
+		}
+
+		// Each statement gets the full parameter list bound, as ExecuteNonQuery does.
+		private bool MoveNextStatement()
+		{
+			if (!m_statements.MoveNext())
+				return false;
+			if (m_parameterNamesAndValues != null)
+				SQLiteConnectorUtility.BindParameters(m_db, m_statements.Current, m_parameterNamesAndValues);
+			return true;
 		}
 		#endregion
 

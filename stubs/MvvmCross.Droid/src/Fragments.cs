@@ -15,7 +15,7 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 	/// A fragment with a view model. OnCreate, when no view model is set, loads the one of the request serialized in the
 	/// Arguments under "__mvxViewModelRequest".
 	/// </summary>
-	public class MvxFragment : Fragment
+	public class MvxFragment : Fragment, IMvxBindingContextOwner
 	{
 		const string c_requestKey = "__mvxViewModelRequest";
 
@@ -49,6 +49,12 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 		{
 		}
 
+		public override void OnDestroyView()
+		{
+			BindingContext.ClearAllBindings();
+			base.OnDestroyView();
+		}
+
 		public override void OnCreate(Bundle savedInstanceState)
 		{
 			base.OnCreate(savedInstanceState);
@@ -61,7 +67,7 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 	/// <summary>
 	/// A dialog fragment with a view model, set by whoever shows it.
 	/// </summary>
-	public class MvxDialogFragment : DialogFragment
+	public class MvxDialogFragment : DialogFragment, IMvxBindingContextOwner
 	{
 		IMvxViewModel m_viewModel;
 
@@ -91,6 +97,12 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 
 		public virtual void OnViewModelSet()
 		{
+		}
+
+		public override void OnDestroyView()
+		{
+			BindingContext.ClearAllBindings();
+			base.OnDestroyView();
 		}
 	}
 }
@@ -144,21 +156,5 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Presenter
 				return;
 			base.Show(request);
 		}
-	}
-}
-
-namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
-{
-	/// <summary>
-	/// What an Android view binds to: its data context (the view model).
-	/// </summary>
-	public interface IMvxAndroidBindingContext
-	{
-		object DataContext { get; set; }
-	}
-
-	public class MvxAndroidBindingContext : IMvxAndroidBindingContext
-	{
-		public object DataContext { get; set; }
 	}
 }

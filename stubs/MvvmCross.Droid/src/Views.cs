@@ -78,6 +78,16 @@ namespace Cirrious.MvvmCross.Droid.Views
 			}
 		}
 
+		/// <summary>
+		/// Binds the layout's MvxBind attributes to the data context.
+		/// </summary>
+		public override void SetContentView(int layoutResID)
+		{
+			BindingContext.ClearAllBindings();
+			base.SetContentView(layoutResID);
+			BindingContext.Bind(FindViewById(global::Android.Resource.Id.Content));
+		}
+
 		protected override void OnStart()
 		{
 			base.OnStart();
@@ -98,6 +108,7 @@ namespace Cirrious.MvvmCross.Droid.Views
 
 		protected override void OnDestroy()
 		{
+			BindingContext.ClearAllBindings();
 			base.OnDestroy();
 			Report(x => x.OnDestroy(this));
 		}
