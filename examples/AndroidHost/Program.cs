@@ -126,6 +126,8 @@ namespace AndroidHost
 				int itemId = arg == "up" ? Android.Resource.Id.Home : IdOf(arg);
 				if (activity == null || itemId == 0)
 					return "no menu item " + arg;
+				if (!activity.ActionBar.IsShowing)
+					return "the action bar is hidden (touch first)";
 				return activity.SelectOptionsItem(itemId) ? null : "menu item not handled";
 			}
 			if (!new[] { "tap", "type", "item", "link" }.Contains(command) || arg == null || (command != "tap" && rest == null))

@@ -7,15 +7,17 @@ using System.Threading.Tasks;
 namespace ModernHttpClient
 {
 	/// <summary>
-	/// HTTP over the device's network: fails at once while the device is offline.
+	/// HTTP over the device's network: fails while the device is offline, as a real lookup does,
+	/// after the call has returned.
 	/// </summary>
 	public class NativeMessageHandler : HttpClientHandler
 	{
-		protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+		protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
 		{
+			await Task.Yield();
 			if (!Android.Device.IsConnected)
 				throw new WebException("Unable to resolve host \"" + request.RequestUri.Host + "\": No address associated with hostname", WebExceptionStatus.NameResolutionFailure);
-			return base.SendAsync(request, cancellationToken);
+			return await base.SendAsync(request, cancellationToken);
 		}
 	}
 

@@ -12,6 +12,7 @@ using Android.Util;
 using Chance.MvvmCross.Plugins.UserInteraction;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Exceptions;
+using Cirrious.CrossCore.IoC;
 using Cirrious.CrossCore.Platform;
 using Cirrious.MvvmCross.Droid.Fragging.Presenter;
 using Cirrious.MvvmCross.Droid.Views;
@@ -85,7 +86,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 
 	/// <summary>
 	/// The process's one setup: the loaded non-abstract <see cref="MvxAndroidSetup"/> subclass (one named Setup first),
-	/// run once.
+	/// run once for the IoC container (again only when the container has been replaced).
 	/// </summary>
 	public sealed class MvxAndroidSetupSingleton
 	{
@@ -94,7 +95,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 
 		readonly MvxAndroidSetup m_setup;
 		Thread m_initializingThread;
-		bool m_initialized;
+		MvxSimpleIoCContainer m_initializedContainer;
 
 		MvxAndroidSetupSingleton(MvxAndroidSetup setup)
 		{
@@ -121,7 +122,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 						throw new MvxException("Multiple initialize calls made");
 					Monitor.Wait(s_lock);
 				}
-				if (m_initialized)
+				if (m_initializedContainer == MvxSimpleIoCContainer.Instance)
 					return;
 				m_initializingThread = Thread.CurrentThread;
 			}
@@ -129,7 +130,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 			try
 			{
 				m_setup.Initialize();
-				m_initialized = true;
+				m_initializedContainer = MvxSimpleIoCContainer.Instance;
 			}
 			finally
 			{
@@ -149,7 +150,7 @@ namespace Cirrious.MvvmCross.Droid.Platform
 		{
 			lock (s_lock)
 			{
-				if (m_initialized)
+				if (m_initializedContainer == MvxSimpleIoCContainer.Instance)
 				{
 					splashScreen.InitializationComplete();
 					return;
