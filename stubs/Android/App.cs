@@ -51,11 +51,8 @@ namespace Android.App
 		IMenu m_menu;
 		internal int m_state;
 		bool m_noHistory;
-		Activity m_caller;
 		Fragment m_resultFragment;
-		int m_requestCode = -1;
-		Result m_resultCode = Result.Canceled;
-		Intent m_resultData;
+		int m_requestCode;
 
 		public Intent Intent { get; set; }
 
@@ -81,38 +78,7 @@ namespace Android.App
 		public virtual void SetContentView(View view) => Window.SetContentView(view);
 		public View FindViewById(int id) => Window.FindViewById(id);
 
-		public T FindViewById<T>(int id)
-			where T : View
-		{
-			return (T) FindViewById(id);
-		}
-
-		public void RunOnUiThread(Action action)
-		{
-			if (Looper.MainLooper.IsCurrentThread)
-				action();
-			else
-				Device.Post(action);
-		}
-
-		public override void StartActivity(Intent intent) => Launch(intent, this, -1, null);
-		public void StartActivityForResult(Intent intent, int requestCode) => Launch(intent, this, requestCode, null);
-		public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-		public void SetResult(Result resultCode, Intent data)
-		{
-			m_resultCode = resultCode;
-			m_resultData = data;
-		}
-
-		public void InvalidateOptionsMenu()
-		{
-			Device.Post(() =>
-			{
-				if (m_state == c_resumed)
-					CreateOptionsMenu();
-			});
-		}
+		public override void StartActivity(Intent intent) => Launch(intent, -1, null);
 
 		/// <summary>
 		/// Leaves the back stack; the activity below comes back with the result.
@@ -128,13 +94,7 @@ namespace Android.App
 				if (m_state == c_resumed)
 					PerformPause();
 				Device.ActivityStack.Remove(this);
-				if (m_requestCode >= 0)
-				{
-					if (m_resultFragment != null)
-						m_resultFragment.OnActivityResult(m_requestCode, (int) m_resultCode, m_resultData);
-					else
-						m_caller?.OnActivityResult(m_requestCode, m_resultCode, m_resultData);
-				}
+				m_resultFragment?.OnActivityResult(m_requestCode, (int) Result.Canceled, null);
 
 				var next = Device.CurrentActivity;
 				if (wasTop && next != null)
@@ -190,10 +150,6 @@ namespace Android.App
 		{
 		}
 
-		protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
-		{
-		}
-
 		public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
 		public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
@@ -208,7 +164,7 @@ namespace Android.App
 		/// <summary>
 		/// Starts an explicit intent's activity on top of the stack; other intents go out of the app.
 		/// </summary>
-		internal static void Launch(Intent intent, Activity caller, int requestCode, Fragment fragment)
+		internal static void Launch(Intent intent, int requestCode, Fragment fragment)
 		{
 			if (intent.Component == null)
 			{
@@ -222,7 +178,6 @@ namespace Android.App
 				var activity = (Activity) Activator.CreateInstance(intent.Component);
 				var attribute = intent.Component.GetCustomAttribute<ActivityAttribute>();
 				activity.Intent = intent;
-				activity.m_caller = caller;
 				activity.m_requestCode = requestCode;
 				activity.m_resultFragment = fragment;
 				activity.m_noHistory = attribute != null && attribute.NoHistory;
@@ -319,7 +274,6 @@ namespace Android.App
 
 		public void Show() => IsShowing = true;
 		public void Hide() => IsShowing = false;
-		public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayOptions = showHomeAsUp ? DisplayOptions | ActionBarDisplayOptions.HomeAsUp : DisplayOptions & ~ActionBarDisplayOptions.HomeAsUp;
 	}
 
 	public class Service : Context
@@ -346,9 +300,7 @@ namespace Android.App
 		public string Tag { get; internal set; }
 		public View View { get; internal set; }
 
-		public int Id => m_containerId;
 		public FragmentManager FragmentManager => Activity?.FragmentManager;
-		public bool IsAdded => Activity != null;
 
 		public virtual void OnAttach(Activity activity)
 		{
@@ -400,8 +352,7 @@ namespace Android.App
 		{
 		}
 
-		public void StartActivity(Intent intent) => Activity.StartActivity(intent);
-		public void StartActivityForResult(Intent intent, int requestCode) => Activity.Launch(intent, Activity, requestCode, this);
+		public void StartActivityForResult(Intent intent, int requestCode) => Activity.Launch(intent, requestCode, this);
 
 		internal void MoveToState(int state)
 		{
@@ -540,7 +491,6 @@ namespace Android.App
 		readonly List<Action> m_pending = new List<Action>();
 		internal FragmentManager(Activity activity) => m_activity = activity;
 		public Fragment FindFragmentByTag(string tag) => m_fragments.LastOrDefault(x => x.Tag == tag);
-		public Fragment FindFragmentById(int id) => m_fragments.LastOrDefault(x => x.Id == id);
 		public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
 		public bool ExecutePendingTransactions()
@@ -579,13 +529,6 @@ namespace Android.App
 			}
 		}
 
-		internal void Replace(int containerId, Fragment fragment, string tag)
-		{
-			foreach (var old in m_fragments.Where(x => x.m_containerId == containerId).ToList())
-				Remove(old);
-			Add(fragment, containerId, tag);
-		}
-
 		internal void Dispatch(int state)
 		{
 			foreach (var fragment in m_fragments.ToList())
@@ -606,12 +549,6 @@ namespace Android.App
 			return this;
 		}
 
-		public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag)
-		{
-			m_operations.Add(() => m_manager.Replace(containerViewId, fragment, tag));
-			return this;
-		}
-
 		public FragmentTransaction Remove(Fragment fragment)
 		{
 			m_operations.Add(() => m_manager.Remove(fragment));
@@ -626,8 +563,6 @@ namespace Android.App
 			m_manager.Enqueue(m_operations);
 			return 0;
 		}
-
-		public int CommitAllowingStateLoss() => Commit();
 	}
 
 	/// <summary>
@@ -657,7 +592,6 @@ namespace Android.App
 		public event EventHandler DismissEvent;
 		public void SetTitle(string title) => Title = title;
 		public void SetContentView(View view) => Window.SetContentView(view);
-		public void SetContentView(int layoutResID) => Window.SetContentView(layoutResID);
 		public View FindViewById(int id) => Window.FindViewById(id);
 		public void SetCancelable(bool flag) => m_cancelable = flag;
 
@@ -704,7 +638,6 @@ namespace Android.App
 	public class AlertDialog : Dialog
 	{
 		readonly TextView m_message;
-		readonly FrameLayout m_custom;
 		readonly LinearLayout m_buttons;
 
 		AlertDialog(Android.Content.Context context)
@@ -712,10 +645,8 @@ namespace Android.App
 		{
 			var panel = new LinearLayout(context);
 			m_message = new TextView(context) { Id = Android.Resource.Id.Message, Visibility = ViewStates.Gone };
-			m_custom = new FrameLayout(context);
 			m_buttons = new LinearLayout(context);
 			panel.AddView(m_message);
-			panel.AddView(m_custom);
 			panel.AddView(m_buttons);
 			SetContentView(panel);
 		}
@@ -726,13 +657,7 @@ namespace Android.App
 			m_message.Visibility = message == null ? ViewStates.Gone : ViewStates.Visible;
 		}
 
-		public void SetView(View view)
-		{
-			m_custom.RemoveAllViews();
-			m_custom.AddView(view);
-		}
-
-		public void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler)
+		public void SetButton(int whichButton, string text, EventHandler handler)
 		{
 			var button = GetButton(whichButton);
 			if (button == null)
@@ -740,7 +665,7 @@ namespace Android.App
 				button = new Button(Context) { Id = Android.Resource.Id.Button1 - 1 - whichButton };
 				button.Click += (sender, args) =>
 				{
-					m_handlers[whichButton]?.Invoke(this, new DialogClickEventArgs(whichButton));
+					m_handlers[whichButton]?.Invoke(this, EventArgs.Empty);
 					Dismiss();
 				};
 				m_buttons.AddView(button);
@@ -750,7 +675,7 @@ namespace Android.App
 		}
 
 		public Button GetButton(int whichButton) => (Button) m_buttons.FindViewById(Android.Resource.Id.Button1 - 1 - whichButton);
-		readonly Dictionary<int, EventHandler<DialogClickEventArgs>> m_handlers = new Dictionary<int, EventHandler<DialogClickEventArgs>>();
+		readonly Dictionary<int, EventHandler> m_handlers = new Dictionary<int, EventHandler>();
 
 		public class Builder : Java.Lang.Object
 		{
@@ -769,38 +694,15 @@ namespace Android.App
 				return this;
 			}
 
-			public Builder SetView(View view)
-			{
-				m_dialog.SetView(view);
-				return this;
-			}
-
-			public Builder SetCancelable(bool cancelable)
-			{
-				m_dialog.SetCancelable(cancelable);
-				return this;
-			}
-
-			Builder SetButton(DialogButtonType which, string text, EventHandler<DialogClickEventArgs> handler)
+			Builder SetButton(DialogButtonType which, string text, EventHandler handler)
 			{
 				m_dialog.SetButton((int) which, text, handler);
 				return this;
 			}
 
-			static EventHandler<DialogClickEventArgs> Handler(IDialogInterfaceOnClickListener listener) => listener == null ? null : (EventHandler<DialogClickEventArgs>) ((sender, args) => listener.OnClick((IDialogInterface) sender, args.Which));
-			public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Positive, text, handler);
-			public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Negative, text, handler);
-			public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => SetButton(DialogButtonType.Neutral, text, handler);
-			public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) => SetPositiveButton(text, Handler(listener));
-			public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) => SetNegativeButton(text, Handler(listener));
-			public Builder SetNeutralButton(string text, IDialogInterfaceOnClickListener listener) => SetNeutralButton(text, Handler(listener));
+			public Builder SetPositiveButton(string text, EventHandler handler) => SetButton(DialogButtonType.Positive, text, handler);
+			public Builder SetNegativeButton(string text, EventHandler handler) => SetButton(DialogButtonType.Negative, text, handler);
 			public AlertDialog Create() => m_dialog;
-
-			public AlertDialog Show()
-			{
-				m_dialog.Show();
-				return m_dialog;
-			}
 		}
 	}
 
@@ -835,7 +737,6 @@ namespace Android.App
 	{
 		public string Label { get; set; }
 		public string Theme { get; set; }
-		public string Icon { get; set; }
 		public bool MainLauncher { get; set; }
 		public bool NoHistory { get; set; }
 		public ConfigChanges ConfigurationChanges { get; set; }
@@ -850,9 +751,10 @@ namespace Android.App
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class IntentFilterAttribute : Attribute
 	{
-		public IntentFilterAttribute(string[] actions) => Actions = actions;
+		public IntentFilterAttribute(string[] actions)
+		{
+		}
 
-		public string[] Actions { get; }
 		public string[] Categories { get; set; }
 		public string Label { get; set; }
 	}
@@ -860,11 +762,11 @@ namespace Android.App
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true)]
 	public sealed class MetaDataAttribute : Attribute
 	{
-		public MetaDataAttribute(string name) => Name = name;
+		public MetaDataAttribute(string name)
+		{
+		}
 
-		public string Name { get; }
 		public string Resource { get; set; }
-		public string Value { get; set; }
 	}
 }
 
@@ -884,7 +786,6 @@ namespace Android.Service.Dreams
 		public bool ScreenBright { get; set; } = true;
 
 		public void SetContentView(int layoutResID) => Window.SetContentView(layoutResID);
-		public void SetContentView(View view) => Window.SetContentView(view);
 		public View FindViewById(int id) => Window.FindViewById(id);
 
 		public virtual void OnAttachedToWindow()

@@ -57,7 +57,6 @@ namespace Android.Content
 		public string PackageName => Device.PackageName;
 		public PackageManager PackageManager => new PackageManager();
 		public Resources Resources => Resources.Instance;
-		public string GetString(int resId) => Resources.GetString(resId);
 
 		/// <summary>
 		/// The app's private files folder: the user's documents folder, as on Xamarin.Android.
@@ -72,7 +71,7 @@ namespace Android.Content
 		{
 			if ((intent.Flags & ActivityFlags.NewTask) == 0)
 				throw new AndroidRuntimeException("Calling startActivity() from outside of an Activity context requires the FLAG_ACTIVITY_NEW_TASK flag.");
-			Activity.Launch(intent, null, -1, null);
+			Activity.Launch(intent, -1, null);
 		}
 
 		/// <summary>
@@ -112,11 +111,6 @@ namespace Android.Content
 	{
 		readonly List<string> m_actions = new List<string>();
 
-		public IntentFilter()
-		{
-		}
-
-		public IntentFilter(string action) => AddAction(action);
 		public void AddAction(string action) => m_actions.Add(action);
 		public bool HasAction(string action) => m_actions.Contains(action);
 	}
@@ -137,19 +131,12 @@ namespace Android.Content
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionGetContent = "android.intent.action.GET_CONTENT";
-		public const string ActionChooser = "android.intent.action.CHOOSER";
 		public const string CategoryOpenable = "android.intent.category.OPENABLE";
 		public const string ExtraText = "android.intent.extra.TEXT";
 		public const string ExtraSubject = "android.intent.extra.SUBJECT";
 		public const string ExtraStream = "android.intent.extra.STREAM";
-		public const string ExtraIntent = "android.intent.extra.INTENT";
-		public const string ExtraTitle = "android.intent.extra.TITLE";
 		readonly List<string> m_categories = new List<string>();
 		Bundle m_extras;
-
-		public Intent()
-		{
-		}
 
 		public Intent(string action) => Action = action;
 
@@ -167,8 +154,6 @@ namespace Android.Content
 		/// The activity class of an explicit intent.
 		/// </summary>
 		public Type Component { get; private set; }
-
-		public Bundle Extras => m_extras == null ? null : new Bundle(m_extras);
 
 		public Intent SetType(string type)
 		{
@@ -201,29 +186,10 @@ namespace Android.Content
 		}
 
 		public Intent PutExtra(string name, string value) => Put(name, value);
-		public Intent PutExtra(string name, int value) => Put(name, value);
 		public Intent PutExtra(string name, bool value) => Put(name, value);
-		public Intent PutExtra(string name, Bundle value) => Put(name, value);
 		public Intent PutExtra(string name, IParcelable value) => Put(name, value);
 
-		public Intent PutExtras(Bundle extras)
-		{
-			(m_extras ?? (m_extras = new Bundle())).PutAll(extras);
-			return this;
-		}
-
-		public bool HasExtra(string name) => m_extras != null && m_extras.ContainsKey(name);
 		public string GetStringExtra(string name) => m_extras?.GetString(name);
-		public int GetIntExtra(string name, int defaultValue) => m_extras == null ? defaultValue : m_extras.GetInt(name, defaultValue);
-		public bool GetBooleanExtra(string name, bool defaultValue) => m_extras == null ? defaultValue : m_extras.GetBoolean(name, defaultValue);
-		public Bundle GetBundleExtra(string name) => m_extras?.GetBundle(name);
-		public IParcelable GetParcelableExtra(string name) => m_extras?.GetParcelable(name);
-
-		public static Intent CreateChooser(Intent target, string title)
-		{
-			var chooser = new Intent(ActionChooser).PutExtra(ExtraIntent, target);
-			return title == null ? chooser : chooser.PutExtra(ExtraTitle, title);
-		}
 
 		/// <summary>
 		/// As Android prints it, with the extras' values.
@@ -251,27 +217,16 @@ namespace Android.Content
 
 	public interface IDialogInterface : Android.Runtime.IJavaObject
 	{
-		void Cancel();
-		void Dismiss();
 	}
 
 	public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
 	{
-		void OnClick(IDialogInterface dialog, int which);
 	}
 
 	public enum DialogButtonType
 	{
 		Positive = -1,
 		Negative = -2,
-		Neutral = -3,
-	}
-
-	public class DialogClickEventArgs : EventArgs
-	{
-		public DialogClickEventArgs(int which) => Which = which;
-
-		public int Which { get; }
 	}
 }
 
@@ -356,12 +311,6 @@ namespace Android.Content.Res
 		{
 			var bitmap = BitmapFactory.DecodeResource(this, id, null);
 			return bitmap != null ? new BitmapDrawable(this, bitmap) : new Drawable("@" + FullName(id));
-		}
-
-		public string GetString(int id)
-		{
-			var name = GetResourceEntryName(id);
-			return s_strings.TryGetValue(name, out var value) ? value : throw new NotFoundException("String resource ID #0x" + id.ToString("x"));
 		}
 
 		/// <summary>

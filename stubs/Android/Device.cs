@@ -178,7 +178,7 @@ namespace Android
 		}
 
 		public static void StopDream() => Invoke(() => Dream?.Stop());
-		internal static void Post(Action action, long delayMillis = 0) => Looper.MainLooper.Enqueue(action, delayMillis, null);
+		internal static void Post(Action action, long delayMillis = 0) => Looper.MainLooper.Enqueue(action, delayMillis);
 
 		internal static void SendOut(Intent intent)
 		{
@@ -203,10 +203,8 @@ namespace Android
 			public const int Home = 16908332;
 			public const int Content = 16908290;
 			public const int Message = 16908299;
-			public const int Title = 16908310;
 			public const int Button1 = 16908313;
 			public const int Button2 = 16908314;
-			public const int Button3 = 16908315;
 		}
 	}
 }

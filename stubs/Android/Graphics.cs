@@ -58,7 +58,6 @@ namespace Android.Graphics
 
 		public enum CompressFormat
 		{
-			Jpeg,
 			Png,
 		}
 	}
@@ -175,26 +174,25 @@ namespace Android.Graphics
 
 	public class Paint : Java.Lang.Object
 	{
-		Style m_style;
-
 		public Color Color { get; set; }
 		public float StrokeWidth { get; set; }
 		public bool UnderlineText { get; set; }
 
-		public void SetStyle(Style style) => m_style = style;
+		public void SetStyle(Style style)
+		{
+		}
 
 		public enum Style
 		{
-			Fill,
 			Stroke,
 		}
 	}
 
 	public struct Color
 	{
-		readonly int m_argb;
-		public Color(int argb) => m_argb = argb;
-		public int ToArgb() => m_argb;
+		public Color(int argb)
+		{
+		}
 	}
 
 	public class Point : Java.Lang.Object
@@ -227,21 +225,12 @@ namespace Android.Graphics
 
 	public class Rect : Java.Lang.Object
 	{
-		public int Left;
-		public int Top;
-		public int Right;
-		public int Bottom;
-
 		public Rect()
 		{
 		}
 
 		public Rect(int left, int top, int right, int bottom)
 		{
-			Left = left;
-			Top = top;
-			Right = right;
-			Bottom = bottom;
 		}
 	}
 

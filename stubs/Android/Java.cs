@@ -43,7 +43,6 @@ namespace Java.Lang
 
 	public interface IRunnable : Android.Runtime.IJavaObject
 	{
-		void Run();
 	}
 
 	/// <summary>
@@ -150,13 +149,7 @@ namespace Java.IO
 		readonly string m_path;
 		public File(string path) => m_path = path;
 
-		public File(File parent, string child)
-			: this(System.IO.Path.Combine(parent.m_path, child))
-		{
-		}
-
 		public string Path => m_path;
-		public string AbsolutePath => System.IO.Path.GetFullPath(m_path);
 		public override string ToString() => m_path;
 	}
 }
@@ -166,9 +159,9 @@ namespace Java.Interop
 	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor)]
 	public sealed class ExportAttribute : Attribute
 	{
-		public ExportAttribute(string name) => Name = name;
-
-		public string Name { get; }
+		public ExportAttribute(string name)
+		{
+		}
 	}
 
 	public static class JavaObjectExtensions
@@ -189,9 +182,6 @@ namespace Android.Runtime
 
 	public enum JniHandleOwnership
 	{
-		DoNotTransfer = 0,
-		TransferLocalRef = 1,
-		TransferGlobalRef = 2,
 	}
 
 	public static class Extensions
@@ -201,17 +191,6 @@ namespace Android.Runtime
 		{
 			return (T) instance;
 		}
-	}
-
-	/// <summary>
-	/// Names a managed type for Java; layout files may name a custom view by it.
-	/// </summary>
-	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Constructor | AttributeTargets.Property | AttributeTargets.Field)]
-	public sealed class RegisterAttribute : Attribute
-	{
-		public RegisterAttribute(string name) => Name = name;
-
-		public string Name { get; }
 	}
 
 	/// <summary>

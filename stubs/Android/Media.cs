@@ -21,7 +21,6 @@ namespace Android.Media
 	/// </summary>
 	public class MediaPlayer : Java.Lang.Object
 	{
-		const int c_errorIo = -1004;
 		readonly VideoView m_view;
 		internal bool m_prepared;
 		bool m_released;
@@ -31,14 +30,12 @@ namespace Android.Media
 
 		public bool IsPlaying { get; private set; }
 		public float LeftVolume { get; private set; } = 1;
-		public float RightVolume { get; private set; } = 1;
 
 		public event EventHandler<InfoEventArgs> Info;
 
 		public void SetVolume(float leftVolume, float rightVolume)
 		{
 			LeftVolume = leftVolume;
-			RightVolume = rightVolume;
 		}
 
 		/// <summary>
@@ -70,7 +67,7 @@ namespace Android.Media
 					return;
 				if (!Device.IsConnected && Uri.TryCreate(path, UriKind.Absolute, out var uri) && !uri.IsFile)
 				{
-					Fail(MediaError.Unknown, c_errorIo);
+					Fail(MediaError.Unknown);
 					return;
 				}
 				m_prepared = true;
@@ -89,7 +86,7 @@ namespace Android.Media
 		internal void RaiseInfo(MediaInfo what)
 		{
 			if (!m_released)
-				Info?.Invoke(this, new InfoEventArgs(true, what, 0));
+				Info?.Invoke(this, new InfoEventArgs(what));
 		}
 
 		internal void Complete()
@@ -103,41 +100,28 @@ namespace Android.Media
 		/// <summary>
 		/// An error the view's listener did not handle ends playback as a completion.
 		/// </summary>
-		internal void Fail(MediaError what, int extra)
+		internal void Fail(MediaError what)
 		{
 			if (m_released)
 				return;
 			IsPlaying = false;
-			if (!m_view.RaiseError(this, new ErrorEventArgs(true, what, extra)))
+			if (!m_view.RaiseError(this, new ErrorEventArgs(what)))
 				m_view.RaiseCompletion(this);
 		}
 
 		public class InfoEventArgs : EventArgs
 		{
-			public InfoEventArgs(bool handled, MediaInfo what, int extra)
-			{
-				Handled = handled;
-				What = what;
-				Extra = extra;
-			}
+			public InfoEventArgs(MediaInfo what) => What = what;
 
-			public bool Handled { get; set; }
 			public MediaInfo What { get; }
-			public int Extra { get; }
 		}
 
 		public class ErrorEventArgs : EventArgs
 		{
-			public ErrorEventArgs(bool handled, MediaError what, int extra)
-			{
-				Handled = handled;
-				What = what;
-				Extra = extra;
-			}
+			public ErrorEventArgs(MediaError what) => What = what;
 
-			public bool Handled { get; set; }
+			public bool Handled { get; set; } = true;
 			public MediaError What { get; }
-			public int Extra { get; }
 		}
 	}
 }

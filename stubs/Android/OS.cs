@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Runtime.ExceptionServices;
 using System.Threading;
-using Java.Lang;
 
 namespace Android.OS
 {
@@ -37,27 +36,20 @@ namespace Android.OS
 		}
 
 		public static Looper MyLooper() => t_current;
-		public Thread Thread => m_thread;
 
 		internal SynchronizationContext SynchronizationContext { get; }
 
 		internal bool IsCurrentThread => Thread.CurrentThread == m_thread;
 
-		internal void Enqueue(Action action, long delayMillis, object token)
+		internal void Enqueue(Action action, long delayMillis)
 		{
 			lock (m_queue)
 			{
-				var message = new Message { When = s_clock.ElapsedMilliseconds + System.Math.Max(0, delayMillis), Action = action, Token = token };
+				var message = new Message { When = s_clock.ElapsedMilliseconds + System.Math.Max(0, delayMillis), Action = action };
 				int index = m_queue.FindIndex(x => x.When > message.When);
 				m_queue.Insert(index < 0 ? m_queue.Count : index, message);
 				Monitor.PulseAll(m_queue);
 			}
-		}
-
-		internal void Remove(object token)
-		{
-			lock (m_queue)
-				m_queue.RemoveAll(x => Equals(x.Token, token));
 		}
 
 		/// <summary>
@@ -88,7 +80,7 @@ namespace Android.OS
 					{
 						done.Set();
 					}
-				}, 0, null);
+				}, 0);
 				done.Wait();
 			}
 			error?.Throw();
@@ -124,14 +116,13 @@ namespace Android.OS
 		{
 			public long When;
 			public Action Action;
-			public object Token;
 		}
 
 		sealed class LooperSynchronizationContext : SynchronizationContext
 		{
 			readonly Looper m_looper;
 			public LooperSynchronizationContext(Looper looper) => m_looper = looper;
-			public override void Post(SendOrPostCallback d, object state) => m_looper.Enqueue(() => d(state), 0, null);
+			public override void Post(SendOrPostCallback d, object state) => m_looper.Enqueue(() => d(state), 0);
 			public override void Send(SendOrPostCallback d, object state) => m_looper.Invoke(() => d(state));
 			public override SynchronizationContext CreateCopy() => this;
 		}
@@ -150,24 +141,13 @@ namespace Android.OS
 		}
 
 		public Handler(Looper looper) => m_looper = looper;
-		public Looper Looper => m_looper;
 		public bool Post(Action action) => PostDelayed(action, 0);
-		public bool Post(IRunnable runnable) => PostDelayed(runnable, 0);
 
 		public bool PostDelayed(Action action, long delayMillis)
 		{
-			m_looper.Enqueue(action, delayMillis, Tuple.Create(this, (object) action));
+			m_looper.Enqueue(action, delayMillis);
 			return true;
 		}
-
-		public bool PostDelayed(IRunnable runnable, long delayMillis)
-		{
-			m_looper.Enqueue(runnable.Run, delayMillis, Tuple.Create(this, (object) runnable));
-			return true;
-		}
-
-		public void RemoveCallbacks(Action action) => m_looper.Remove(Tuple.Create(this, (object) action));
-		public void RemoveCallbacks(IRunnable runnable) => m_looper.Remove(Tuple.Create(this, (object) runnable));
 	}
 
 	public interface IParcelable : Android.Runtime.IJavaObject
@@ -189,20 +169,8 @@ namespace Android.OS
 	{
 		readonly Dictionary<string, object> m_values = new Dictionary<string, object>();
 
-		public Bundle()
-		{
-		}
-
-		public Bundle(Bundle other) => PutAll(other);
-		public bool ContainsKey(string key) => m_values.ContainsKey(key);
 		public ICollection<string> KeySet() => m_values.Keys;
 		public object Get(string key) => m_values.TryGetValue(key, out var value) ? value : null;
-
-		public void PutAll(Bundle other)
-		{
-			foreach (var pair in other.m_values)
-				m_values[pair.Key] = pair.Value;
-		}
 
 		internal void Put(string key, object value) => m_values[key] = value;
 
@@ -213,19 +181,11 @@ namespace Android.OS
 
 		public void PutString(string key, string value) => Put(key, value);
 		public string GetString(string key) => Get<string>(key, null);
-		public string GetString(string key, string defaultValue) => Get(key, defaultValue);
 		public void PutInt(string key, int value) => Put(key, value);
 		public int GetInt(string key) => Get(key, 0);
-		public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
-		public void PutBoolean(string key, bool value) => Put(key, value);
-		public bool GetBoolean(string key) => Get(key, false);
 		public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
-		public void PutBundle(string key, Bundle value) => Put(key, value);
-		public Bundle GetBundle(string key) => Get<Bundle>(key, null);
 		public void PutStringArray(string key, string[] value) => Put(key, value);
 		public string[] GetStringArray(string key) => Get<string[]>(key, null);
-		public void PutParcelable(string key, IParcelable value) => Put(key, value);
-		public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
 		public override string ToString() => "Bundle[" + string.Join(", ", m_values.Keys) + "]";
 	}
 

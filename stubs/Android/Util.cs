@@ -33,16 +33,11 @@ namespace Android.Util
 			return line.Length;
 		}
 
-		public static int Verbose(string tag, string msg) => WriteLine(LogPriority.Verbose, tag, msg);
 		public static int Debug(string tag, string msg) => WriteLine(LogPriority.Debug, tag, msg);
 		public static int Info(string tag, string msg) => WriteLine(LogPriority.Info, tag, msg);
 		public static int Warn(string tag, string msg) => WriteLine(LogPriority.Warn, tag, msg);
 		public static int Error(string tag, string msg) => WriteLine(LogPriority.Error, tag, msg);
 		public static int Wtf(string tag, string msg) => WriteLine(LogPriority.Assert, tag, msg);
-		public static int Debug(string tag, string format, params object[] args) => Debug(tag, string.Format(format, args));
-		public static int Info(string tag, string format, params object[] args) => Info(tag, string.Format(format, args));
-		public static int Warn(string tag, string format, params object[] args) => Warn(tag, string.Format(format, args));
-		public static int Error(string tag, string format, params object[] args) => Error(tag, string.Format(format, args));
 		public static int Wtf(string tag, string format, params object[] args) => Wtf(tag, string.Format(format, args));
 	}
 
@@ -56,10 +51,6 @@ namespace Android.Util
 
 	public enum DisplayMetricsDensity
 	{
-		Medium = 160,
-		High = 240,
-		Xhigh = 320,
-		Xxhigh = 480,
 	}
 
 	public class DisplayMetrics : Java.Lang.Object
@@ -67,8 +58,6 @@ namespace Android.Util
 		public float Density { get; set; }
 		public float ScaledDensity { get; set; }
 		public DisplayMetricsDensity DensityDpi { get; set; }
-		public int WidthPixels { get; set; }
-		public int HeightPixels { get; set; }
 	}
 
 	/// <summary>
@@ -76,10 +65,6 @@ namespace Android.Util
 	/// </summary>
 	public interface IAttributeSet : Android.Runtime.IJavaObject
 	{
-		int AttributeCount { get; }
-		string GetAttributeName(int index);
-		string GetAttributeValue(int index);
-		string GetAttributeValue(string namespaceUri, string name);
 	}
 
 	internal sealed class XmlAttributeSet : Java.Lang.Object, IAttributeSet
@@ -94,9 +79,6 @@ namespace Android.Util
 			m_attributes = element.Attributes().Where(x => !x.IsNamespaceDeclaration).ToArray();
 		}
 
-		public int AttributeCount => m_attributes.Length;
-		public string GetAttributeName(int index) => m_attributes[index].Name.LocalName;
-		public string GetAttributeValue(int index) => m_attributes[index].Value;
 		public string GetAttributeValue(string namespaceUri, string name) => m_attributes.FirstOrDefault(x => x.Name.LocalName == name && x.Name.NamespaceName == (namespaceUri ?? ""))?.Value;
 
 		public string this[string androidName]

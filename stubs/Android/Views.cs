@@ -3,7 +3,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using Android.App;
 using Android.Content;
@@ -39,8 +38,6 @@ namespace Android.Views
 	[Flags]
 	public enum StatusBarVisibility
 	{
-		Visible = 0,
-		Hidden = 1,
 	}
 
 	public enum MotionEventActions
@@ -91,8 +88,8 @@ namespace Android.Views
 	}
 
 	/// <summary>
-	/// A view: id, visibility, layout parameters, click and touch. Inflated views keep their element name and
-	/// attributes (<see cref="ElementName"/>, <see cref="Attributes"/>).
+	/// A view: id, visibility, layout parameters, click and touch. Inflated views keep their
+	/// attributes (<see cref="Attributes"/>).
 	/// </summary>
 	public class View : Java.Lang.Object
 	{
@@ -124,11 +121,7 @@ namespace Android.Views
 		public ViewStates Visibility { get; set; }
 		public bool Enabled { get; set; } = true;
 		public bool Clickable { get; set; }
-		public Java.Lang.Object Tag { get; set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
-
-		/// <summary>The layout element this view was inflated from.</summary>
-		public string ElementName { get; internal set; }
 
 		/// <summary>The layout element's attributes as written ("android:id", "local:MvxBind", ...).</summary>
 		public IReadOnlyDictionary<string, string> Attributes { get; internal set; } = s_noAttributes;
@@ -172,7 +165,7 @@ namespace Android.Views
 		{
 			if (Touch != null && Enabled)
 			{
-				var args = new TouchEventArgs(true, e);
+				var args = new TouchEventArgs();
 				Touch(this, args);
 				if (args.Handled)
 					return true;
@@ -217,13 +210,6 @@ namespace Android.Views
 		}
 
 		public View FindViewById(int id) => FindViewTraversal(id);
-
-		public T FindViewById<T>(int id)
-			where T : View
-		{
-			return (T) FindViewById(id);
-		}
-
 		internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
 
 		internal virtual IEnumerable<View> SelfAndDescendants() => new[] { this };
@@ -255,44 +241,12 @@ namespace Android.Views
 				Enabled = false;
 			if (attrs["clickable"] == "true")
 				Clickable = true;
-			var margin = Dimension(attrs["layout_margin"]);
-			LayoutParameters = new ViewGroup.MarginLayoutParams(Dimension(attrs["layout_width"]), Dimension(attrs["layout_height"]))
-			{
-				LeftMargin = Dimension(attrs["layout_marginLeft"], margin),
-				TopMargin = Dimension(attrs["layout_marginTop"], margin),
-				RightMargin = Dimension(attrs["layout_marginRight"], margin),
-				BottomMargin = Dimension(attrs["layout_marginBottom"], margin),
-			};
-		}
-
-		/// <summary>
-		/// "match_parent", "wrap_content" or a size in dp, sp or px, in pixels.
-		/// </summary>
-		static int Dimension(string value, int defaultValue = 0)
-		{
-			if (value == null)
-				return defaultValue;
-			if (value == "match_parent" || value == "fill_parent")
-				return ViewGroup.LayoutParams.MatchParent;
-			if (value == "wrap_content")
-				return ViewGroup.LayoutParams.WrapContent;
-			var digits = new string(value.TakeWhile(x => char.IsDigit(x) || x == '.' || x == '-').ToArray());
-			if (!float.TryParse(digits, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var number))
-				return defaultValue;
-			var unit = value.Substring(digits.Length);
-			return (int) Math.Round(number * (unit == "sp" ? Device.ScaledDensity : unit == "px" ? 1 : Device.Density));
+			LayoutParameters = new ViewGroup.MarginLayoutParams();
 		}
 
 		public class TouchEventArgs : EventArgs
 		{
-			public TouchEventArgs(bool handled, MotionEvent e)
-			{
-				Handled = handled;
-				Event = e;
-			}
-
-			public bool Handled { get; set; }
-			public MotionEvent Event { get; }
+			public bool Handled { get; set; } = true;
 		}
 
 		public class SystemUiVisibilityChangeEventArgs : EventArgs
@@ -315,20 +269,9 @@ namespace Android.Views
 		{
 		}
 
-		public ViewGroup(Context context, IAttributeSet attrs)
-			: base(context, attrs)
-		{
-		}
-
 		public int ChildCount => m_children.Count;
 		public View GetChildAt(int index) => index >= 0 && index < m_children.Count ? m_children[index] : null;
 		public void AddView(View child) => AddView(child, -1);
-
-		public void AddView(View child, LayoutParams parameters)
-		{
-			child.LayoutParameters = parameters;
-			AddView(child, -1);
-		}
 
 		public virtual void AddView(View child, int index)
 		{
@@ -366,29 +309,10 @@ namespace Android.Views
 
 		public class LayoutParams : Java.Lang.Object
 		{
-			public const int MatchParent = -1;
-			public const int WrapContent = -2;
-
-			public LayoutParams(int width, int height)
-			{
-				Width = width;
-				Height = height;
-			}
-
-			public int Width { get; set; }
-			public int Height { get; set; }
 		}
 
 		public class MarginLayoutParams : LayoutParams
 		{
-			public MarginLayoutParams(int width, int height)
-				: base(width, height)
-			{
-			}
-
-			public int LeftMargin { get; set; }
-			public int TopMargin { get; set; }
-			public int RightMargin { get; set; }
 			public int BottomMargin { get; set; }
 		}
 	}
@@ -433,8 +357,6 @@ namespace Android.Views
 
 		public View DecorView => m_decor;
 		public void SetFlags(WindowManagerFlags flags, WindowManagerFlags mask) => Attributes.Flags = (Attributes.Flags & ~mask) | (flags & mask);
-		public void AddFlags(WindowManagerFlags flags) => SetFlags(flags, flags);
-		public void ClearFlags(WindowManagerFlags flags) => SetFlags(0, flags);
 
 		public void SetContentView(int layoutResID)
 		{
@@ -478,7 +400,6 @@ namespace Android.Views
 			UpdateSystemUi();
 			return true;
 		}
-
 	}
 
 	public interface IWindowManager : IJavaObject
@@ -513,10 +434,6 @@ namespace Android.Views
 
 		public void GetMetrics(DisplayMetrics outMetrics)
 		{
-			var size = new Point();
-			GetSize(size);
-			outMetrics.WidthPixels = size.X;
-			outMetrics.HeightPixels = size.Y;
 			outMetrics.Density = Device.Density;
 			outMetrics.ScaledDensity = Device.ScaledDensity;
 			outMetrics.DensityDpi = (DisplayMetricsDensity) Device.DensityDpi;
@@ -524,8 +441,8 @@ namespace Android.Views
 	}
 
 	/// <summary>
-	/// Builds views from the app's layout XML: element names are Android widgets, or custom views by .NET name,
-	/// Java name or [Register] name; unknown ones become a plain View (ViewGroup if they have children).
+	/// Builds views from the app's layout XML: element names are Android widgets, or custom views by .NET name
+	/// or Java name; unknown ones become a plain View (ViewGroup if they have children).
 	/// </summary>
 	public class LayoutInflater : Java.Lang.Object
 	{
@@ -540,11 +457,6 @@ namespace Android.Views
 		public IFactory Factory { get; set; }
 
 		public static LayoutInflater From(Context context) => context is Activity activity ? activity.LayoutInflater : new LayoutInflater(context);
-
-		public LayoutInflater CloneInContext(Context newContext)
-		{
-			return new LayoutInflater(newContext) { Factory = Factory };
-		}
 
 		public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
@@ -570,7 +482,6 @@ namespace Android.Views
 
 			var name = element.Name.LocalName;
 			var view = Factory?.OnCreateView(name, Context, attrs) ?? CreateView(name, attrs, element.HasElements);
-			view.ElementName = name;
 			view.Attributes = attrs.ToDictionary();
 			view.ApplyAttributes(attrs);
 			if (view is ViewGroup group)
@@ -590,14 +501,14 @@ namespace Android.Views
 		}
 
 		/// <summary>
-		/// A class named in a resource file: "android.widget.ShareActionProvider", "my.namespace.MyView" or a [Register] name.
+		/// A class named in a resource file: "android.widget.ShareActionProvider" or "my.namespace.MyView".
 		/// </summary>
 		internal static Type FindJavaType(string javaName)
 		{
 			return s_types.GetOrAdd(javaName, name => AppDomain.CurrentDomain.GetAssemblies()
 				.Where(x => !x.IsDynamic && !x.FullName.StartsWith("System", StringComparison.Ordinal) && !x.FullName.StartsWith("Microsoft", StringComparison.Ordinal))
 				.SelectMany(x => x.GetExportedTypes())
-				.FirstOrDefault(x => x.FullName == name || (x.Namespace ?? "").ToLowerInvariant() + "." + x.Name == name || x.GetCustomAttribute<RegisterAttribute>()?.Name.Replace('/', '.') == name));
+				.FirstOrDefault(x => x.FullName == name || (x.Namespace ?? "").ToLowerInvariant() + "." + x.Name == name));
 		}
 
 		public interface IFactory : IJavaObject
@@ -608,50 +519,21 @@ namespace Android.Views
 
 	public interface IMenu : IJavaObject
 	{
-		IMenuItem Add(int groupId, int itemId, int order, string title);
 		IMenuItem FindItem(int id);
 		IMenuItem GetItem(int index);
 		int Size();
-		void Clear();
-	}
-
-	public interface ISubMenu : IMenu
-	{
-		IMenuItem Item { get; }
-	}
-
-	[Flags]
-	public enum ShowAsAction
-	{
-		Never = 0,
-		IfRoom = 1,
-		Always = 2,
-		WithText = 4,
-		CollapseActionView = 8,
 	}
 
 	public interface IMenuItem : IJavaObject
 	{
 		int ItemId { get; }
-		int GroupId { get; }
 		Java.Lang.ICharSequence TitleFormatted { get; }
 		IMenuItem SetTitle(string title);
 		bool IsVisible { get; }
-		IMenuItem SetVisible(bool visible);
 		bool IsEnabled { get; }
-		IMenuItem SetEnabled(bool enabled);
 		bool IsCheckable { get; }
-		IMenuItem SetCheckable(bool checkable);
 		bool IsChecked { get; }
-		IMenuItem SetChecked(bool isChecked);
 		ActionProvider ActionProvider { get; }
-		IMenuItem SetActionProvider(ActionProvider actionProvider);
-
-		/// <summary>As set from the menu file or SetShowAsAction.</summary>
-		ShowAsAction ShowAsAction { get; }
-		void SetShowAsAction(ShowAsAction actionEnum);
-		bool HasSubMenu { get; }
-		ISubMenu SubMenu { get; }
 	}
 
 	internal class Menu : Java.Lang.Object, IMenu
@@ -666,24 +548,16 @@ namespace Android.Views
 			return item;
 		}
 
-		public IMenuItem FindItem(int id) => m_items.Select(x => x.ItemId == id ? x : x.SubMenu?.FindItem(id)).FirstOrDefault(x => x != null);
+		public IMenuItem FindItem(int id) => m_items.Select(x => x.ItemId == id ? x : x.m_subMenu?.FindItem(id)).FirstOrDefault(x => x != null);
 		public IMenuItem GetItem(int index) => m_items[index];
 		public int Size() => m_items.Count;
-		public void Clear() => m_items.Clear();
-	}
-
-	internal sealed class SubMenu : Menu, ISubMenu
-	{
-		public SubMenu(IMenuItem item) => Item = item;
-
-		public IMenuItem Item { get; }
 	}
 
 	internal sealed class MenuItem : Java.Lang.Object, IMenuItem
 	{
 		readonly Menu m_menu;
 		internal bool m_exclusive;
-		internal SubMenu m_subMenu;
+		internal Menu m_subMenu;
 		string m_title;
 
 		public MenuItem(Menu menu, int groupId, int itemId)
@@ -700,11 +574,8 @@ namespace Android.Views
 		public bool IsCheckable { get; private set; }
 		public bool IsChecked { get; private set; }
 		public ActionProvider ActionProvider { get; private set; }
-		public ShowAsAction ShowAsAction { get; private set; }
 
 		public Java.Lang.ICharSequence TitleFormatted => m_title == null ? null : new Java.Lang.String(m_title);
-		public bool HasSubMenu => m_subMenu != null;
-		public ISubMenu SubMenu => m_subMenu;
 
 		public IMenuItem SetTitle(string title)
 		{
@@ -749,8 +620,6 @@ namespace Android.Views
 			ActionProvider = actionProvider;
 			return this;
 		}
-
-		public void SetShowAsAction(ShowAsAction actionEnum) => ShowAsAction = actionEnum;
 	}
 
 	public class ActionProvider : Java.Lang.Object
@@ -766,7 +635,7 @@ namespace Android.Views
 	}
 
 	/// <summary>
-	/// Fills a menu from the app's menu XML (items, groups, sub-menus, showAsAction, actionProviderClass).
+	/// Fills a menu from the app's menu XML (items, groups, sub-menus, actionProviderClass).
 	/// </summary>
 	public class MenuInflater : Java.Lang.Object
 	{
@@ -792,16 +661,13 @@ namespace Android.Views
 				item.SetChecked(Attribute(element, "checked") == "true");
 				item.SetVisible(Attribute(element, "visible") != "false");
 				item.SetEnabled(Attribute(element, "enabled") != "false");
-				var showAsAction = Attribute(element, "showAsAction");
-				if (showAsAction != null)
-					item.SetShowAsAction(showAsAction.Split('|').Select(x => (ShowAsAction) Enum.Parse(typeof(ShowAsAction), x, true)).Aggregate(ShowAsAction.Never, (all, x) => all | x));
 				var providerClass = Attribute(element, "actionProviderClass");
 				if (providerClass != null)
 					item.SetActionProvider((ActionProvider) Activator.CreateInstance(LayoutInflater.FindJavaType(providerClass) ?? throw new Java.Lang.IllegalArgumentException("Class not found: " + providerClass), m_context));
 				var subMenu = element.Element(element.Name.Namespace + "menu");
 				if (subMenu != null)
 				{
-					item.m_subMenu = new SubMenu(item);
+					item.m_subMenu = new Menu();
 					Add(subMenu, item.m_subMenu, 0, null);
 				}
 			}
@@ -816,13 +682,11 @@ namespace Android.Views.InputMethods
 	public enum HideSoftInputFlags
 	{
 		None = 0,
-		ImplicitOnly = 1,
 	}
 
 	public enum ShowFlags
 	{
 		Implicit = 1,
-		Forced = 2,
 	}
 
 	public enum ImeAction

@@ -25,7 +25,6 @@ namespace Android.Webkit
 
 	public enum ClientError
 	{
-		Unknown = -1,
 		HostLookup = -2,
 		Connect = -6,
 		Timeout = -8,
@@ -72,8 +71,6 @@ namespace Android.Webkit
 
 	public enum ChromeFileChooserMode
 	{
-		Open = 0,
-		OpenMultiple = 1,
 	}
 
 	public class WebSettings : Java.Lang.Object
@@ -152,7 +149,6 @@ namespace Android.Webkit
 	{
 		static HttpClient s_client;
 		readonly List<WebHistoryItem> m_history = new List<WebHistoryItem>();
-		readonly Dictionary<string, Java.Lang.Object> m_interfaces = new Dictionary<string, Java.Lang.Object>();
 		WebViewClient m_client = new WebViewClient();
 		WebChromeClient m_chromeClient = new WebChromeClient();
 		int m_index = -1;
@@ -167,11 +163,12 @@ namespace Android.Webkit
 
 		public string Url => m_index < 0 ? null : m_history[m_index].Url;
 
-		/// <summary>The objects scripts could reach by name.</summary>
-		public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces => m_interfaces;
 		public void SetWebViewClient(WebViewClient client) => m_client = client ?? new WebViewClient();
 		public void SetWebChromeClient(WebChromeClient client) => m_chromeClient = client ?? new WebChromeClient();
-		public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => m_interfaces[interfaceName] = obj;
+
+		public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName)
+		{
+		}
 
 		public void LoadUrl(string url)
 		{
@@ -180,15 +177,6 @@ namespace Android.Webkit
 		}
 
 		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Load(new WebHistoryItem(baseUrl ?? "about:blank", historyUrl ?? baseUrl, data ?? ""), true);
-
-		/// <summary>
-		/// The user taps a link: the client may take it, else it loads.
-		/// </summary>
-		public void ClickLink(string url)
-		{
-			if (!m_client.ShouldOverrideUrlLoading(this, url))
-				LoadUrl(url);
-		}
 
 		public void Reload()
 		{

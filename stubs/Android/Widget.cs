@@ -1,20 +1,17 @@
 // Stand-in: working replacement of Mono.Android's Android.Widget (text, image, progress, layouts, lists, video view, share provider, toasts), written from its callers in this repo.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Media;
-using Android.OS;
 using Android.Runtime;
 using Android.Text;
 using Android.Text.Method;
 using Android.Text.Style;
 using Android.Util;
 using Android.Views;
-using Android.Views.InputMethods;
 
 namespace Android.Widget
 {
@@ -46,22 +43,14 @@ namespace Android.Widget
 			get { return m_text; }
 			set
 			{
-				var before = m_text.Length();
 				m_text = value ?? new Java.Lang.String("");
-				TextChanged?.Invoke(this, new TextChangedEventArgs(m_text.ToString(), 0, before, m_text.Length()));
+				TextChanged?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
-		public string Hint { get; set; }
 		public IMovementMethod MovementMethod { get; set; }
 
-		public event EventHandler<TextChangedEventArgs> TextChanged;
-		public event EventHandler<EditorActionEventArgs> EditorAction;
-
-		/// <summary>
-		/// The keyboard's action key (Done, ...) was pressed.
-		/// </summary>
-		public void OnEditorAction(ImeAction actionCode) => EditorAction?.Invoke(this, new EditorActionEventArgs(false, actionCode, null));
+		public event EventHandler TextChanged;
 
 		/// <summary>
 		/// The user taps the index-th link of the text; links only work with a link movement method.
@@ -79,21 +68,6 @@ namespace Android.Widget
 		{
 			base.ApplyAttributes(attrs);
 			Text = Resources.ResolveText(attrs["text"]) ?? "";
-			Hint = Resources.ResolveText(attrs["hint"]);
-		}
-
-		public class EditorActionEventArgs : EventArgs
-		{
-			public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e)
-			{
-				Handled = handled;
-				ActionId = actionId;
-				Event = e;
-			}
-
-			public bool Handled { get; set; }
-			public ImeAction ActionId { get; }
-			public KeyEvent Event { get; }
 		}
 	}
 
@@ -128,11 +102,11 @@ namespace Android.Widget
 				if (m_checked == value)
 					return;
 				m_checked = value;
-				CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+				CheckedChange?.Invoke(this, EventArgs.Empty);
 			}
 		}
 
-		public event EventHandler<CheckedChangeEventArgs> CheckedChange;
+		public event EventHandler CheckedChange;
 
 		public override bool PerformClick()
 		{
@@ -145,29 +119,6 @@ namespace Android.Widget
 			base.ApplyAttributes(attrs);
 			Checked = attrs["checked"] == "true";
 		}
-
-		public class CheckedChangeEventArgs : EventArgs
-		{
-			public CheckedChangeEventArgs(bool isChecked) => IsChecked = isChecked;
-
-			public bool IsChecked { get; }
-		}
-	}
-
-	public class CheckBox : CompoundButton
-	{
-		public CheckBox(Context context)
-			: base(context)
-		{
-		}
-	}
-
-	public class Switch : CompoundButton
-	{
-		public Switch(Context context)
-			: base(context)
-		{
-		}
 	}
 
 	/// <summary>
@@ -175,8 +126,6 @@ namespace Android.Widget
 	/// </summary>
 	public class ImageView : View
 	{
-		ScaleType m_scaleType = ScaleType.FitCenter;
-
 		public ImageView(Context context)
 			: base(context)
 		{
@@ -202,8 +151,9 @@ namespace Android.Widget
 		public virtual void SetImageBitmap(Bitmap bm) => SetImageDrawable(bm == null ? null : new BitmapDrawable(Context?.Resources, bm));
 		public virtual void SetImageResource(int resId) => SetImageDrawable(Context.Resources.GetDrawable(resId));
 		public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
-		public void SetScaleType(ScaleType scaleType) => m_scaleType = scaleType;
-		public ScaleType GetScaleType() => m_scaleType;
+		public void SetScaleType(ScaleType scaleType)
+		{
+		}
 
 		internal override void ApplyAttributes(XmlAttributeSet attrs)
 		{
@@ -215,7 +165,6 @@ namespace Android.Widget
 
 		public enum ScaleType
 		{
-			FitCenter,
 			CenterCrop,
 			FitXy,
 		}
@@ -263,22 +212,6 @@ namespace Android.Widget
 		}
 	}
 
-	public class RelativeLayout : ViewGroup
-	{
-		public RelativeLayout(Context context)
-			: base(context)
-		{
-		}
-	}
-
-	public class ScrollView : FrameLayout
-	{
-		public ScrollView(Context context)
-			: base(context)
-		{
-		}
-	}
-
 	public abstract class DataSetObserver : Java.Lang.Object
 	{
 		public virtual void OnChanged()
@@ -289,29 +222,10 @@ namespace Android.Widget
 	public interface IListAdapter : IJavaObject
 	{
 		int Count { get; }
-		Java.Lang.Object GetItem(int position);
 		long GetItemId(int position);
 		View GetView(int position, View convertView, ViewGroup parent);
 		void RegisterDataSetObserver(DataSetObserver observer);
 		void UnregisterDataSetObserver(DataSetObserver observer);
-	}
-
-	public abstract class BaseAdapter : Java.Lang.Object, IListAdapter
-	{
-		readonly List<DataSetObserver> m_observers = new List<DataSetObserver>();
-
-		public abstract int Count { get; }
-		public abstract Java.Lang.Object GetItem(int position);
-		public abstract long GetItemId(int position);
-		public abstract View GetView(int position, View convertView, ViewGroup parent);
-		public void RegisterDataSetObserver(DataSetObserver observer) => m_observers.Add(observer);
-		public void UnregisterDataSetObserver(DataSetObserver observer) => m_observers.Remove(observer);
-
-		public void NotifyDataSetChanged()
-		{
-			foreach (var observer in m_observers.ToList())
-				observer.OnChanged();
-		}
 	}
 
 	/// <summary>
@@ -378,22 +292,6 @@ namespace Android.Widget
 		}
 	}
 
-	public class ListView : AdapterView
-	{
-		public ListView(Context context)
-			: base(context)
-		{
-		}
-	}
-
-	public class GridView : AdapterView
-	{
-		public GridView(Context context)
-			: base(context)
-		{
-		}
-	}
-
 	/// <summary>
 	/// Picking its menu item shares the share intent (it goes out of the app).
 	/// </summary>
@@ -414,36 +312,6 @@ namespace Android.Widget
 				return false;
 			Context.StartActivity(m_shareIntent);
 			return true;
-		}
-	}
-
-	public enum ToastLength
-	{
-		Short = 0,
-		Long = 1,
-	}
-
-	/// <summary>
-	/// Shown toasts are kept in <see cref="Device.Toasts"/>.
-	/// </summary>
-	public class Toast : Java.Lang.Object
-	{
-		readonly string m_text;
-
-		Toast(string text)
-		{
-			m_text = text;
-		}
-
-		public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-		public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.Resources.GetString(resId));
-
-		public void Show()
-		{
-			if (Looper.MainLooper.IsCurrentThread)
-				Device.Toasts.Add(m_text);
-			else
-				Device.Post(() => Device.Toasts.Add(m_text));
 		}
 	}
 
@@ -503,7 +371,7 @@ namespace Android.Widget
 			Player = null;
 		}
 
-		public void SimulateError(int what, int extra) => Device.Invoke(() => Player?.Fail((MediaError) what, extra));
+		public void SimulateError(int what, int extra) => Device.Invoke(() => Player?.Fail((MediaError) what));
 		public void SimulateCompletion() => Device.Invoke(() => Player?.Complete());
 		public void SimulateBuffering(bool buffering) => Device.Invoke(() => Player?.RaiseInfo(buffering ? MediaInfo.BufferingStart : MediaInfo.BufferingEnd));
 		internal void RaisePrepared(MediaPlayer player) => Prepared?.Invoke(player, EventArgs.Empty);

@@ -12,7 +12,6 @@ namespace Libronix.Utility
 	/// </summary>
 	public interface ICollectionEx<T> : ICollection<T>
 	{
-		void AddRange(IEnumerable<T> items);
 	}
 
 	public static class EnumerableUtility

@@ -111,7 +111,6 @@ namespace Libronix.Utility
 	/// </summary>
 	public interface IServiceEndpointProvider
 	{
-		Uri GetUri(string endpointName, string relativePath);
 	}
 }
 

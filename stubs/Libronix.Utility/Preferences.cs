@@ -6,10 +6,5 @@ namespace Libronix.Utility.Preferences
 	/// </summary>
 	public interface IPreferencesManager
 	{
-		T GetPreferenceValue<T>(string key);
-
-		void SetPreferenceValue<T>(string key, T value);
-
-		void DeletePreferenceValue(string key);
 	}
 }

@@ -2,7 +2,6 @@
 // authority form or origin form inside a tunnel) with Content-Length bodies from one connection.
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.IO;
 using System.Text;
 using System.Threading.Tasks;
@@ -10,7 +9,7 @@ using System.Threading.Tasks;
 namespace Services
 {
 	/// <summary>
-	/// One request: host without port, path without query, query values, body bytes.
+	/// One request: host without port, path without query, body bytes.
 	/// </summary>
 	public sealed class Request
 	{
@@ -18,7 +17,6 @@ namespace Services
 		public string Scheme { get; set; }
 		public string Host { get; set; }
 		public string Path { get; set; }
-		public NameValueCollection Query { get; set; }
 		public Dictionary<string, string> Headers { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		public byte[] Body { get; set; }
 		public bool KeepAlive { get; set; }
@@ -62,7 +60,6 @@ namespace Services
 			}
 
 			string target = parts[1];
-			string query = "";
 			if (request.Method == "CONNECT")
 			{
 				request.Host = StripPort(target);
@@ -74,20 +71,15 @@ namespace Services
 				request.Scheme = uri.Scheme;
 				request.Host = uri.Host;
 				target = uri.AbsolutePath;
-				query = uri.Query;
 			}
 			else
 			{
 				request.Host ??= request.Headers.TryGetValue("Host", out var host) ? StripPort(host) : "";
 				int mark = target.IndexOf('?');
 				if (mark >= 0)
-				{
-					query = target.Substring(mark);
 					target = target.Substring(0, mark);
-				}
 			}
 			request.Path = Uri.UnescapeDataString(target);
-			request.Query = System.Web.HttpUtility.ParseQueryString(query);
 
 			request.Headers.TryGetValue("Content-Length", out var length);
 			request.Body = new byte[length == null ? 0 : int.Parse(length)];

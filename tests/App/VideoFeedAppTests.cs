@@ -83,6 +83,28 @@ namespace BibleScreen.Tests.App
 		}
 
 		[Fact]
+		public async Task CompletionRestartsTheFeedAndAfterAPlayerErrorTheNetworkComingBackDoes()
+		{
+			var feed = await Launch();
+			var video = (VideoView) feed.FindViewById(Resource.Id.surface_view);
+			var error = ErrorText(feed);
+			await WaitFor(() => video.IsPlaying);
+
+			video.SimulateCompletion();
+			await WaitFor(() => video.IsPlaying && ((VideoFeedViewModel) feed.ViewModel).PlaybackState == PlaybackState.Playing);
+
+			video.SimulateError(1, -1004);
+			await WaitFor(() => error.Visibility == ViewStates.Visible && !video.IsPlaying);
+			Assert.Equal(PlaybackState.Stopped, Device.Invoke(() => ((VideoFeedViewModel) feed.ViewModel).PlaybackState));
+
+			Device.SetNetwork(false);
+			Device.Invoke(() => { });
+			Device.Invoke(() => { });
+			Device.SetNetwork(true);
+			await WaitFor(() => video.IsPlaying && error.Visibility == ViewStates.Gone);
+		}
+
+		[Fact]
 		public async Task PlayPauseButtonPausesAndPlays()
 		{
 			var feed = await Launch();

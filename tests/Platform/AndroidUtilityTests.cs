@@ -8,11 +8,15 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Views.InputMethods;
 using Android.Widget;
+using Cirrious.CrossCore.Exceptions;
+using Cirrious.MvvmCross.Droid.Fragging.Presenter;
+using Cirrious.MvvmCross.ViewModels;
 using Java.Lang;
 using Libronix.Utility.Logging;
 using Lorvinix.Mobile;
 using Lorvinix.Mobile.Android;
 using Lorvinix.Mobile.Android.Utility.Java;
+using Lorvinix.Mobile.ViewModels.Android.MvvmCross;
 using Xunit;
 using static BibleScreen.Tests.Platform.PlatformHost;
 using TimeUtility = Lorvinix.Mobile.Android.Utility.DateTime.TimeUtility;
@@ -25,6 +29,37 @@ namespace BibleScreen.Tests.Platform
 	[Collection("Mvx")]
 	public sealed class AndroidUtilityTests
 	{
+		[Fact]
+		public void FragmentHostGetsTheRequestsOfItsViewModelWhileRegistered()
+		{
+			var presenter = new MvxFragmentsPresenter(new[] { typeof(AndroidUtilityTests).Assembly });
+			var host = new RecordingHost();
+			var request = new MvxViewModelRequest(typeof(HostedViewModel), null, null, null);
+
+			FragmentHostUtility.RegisterViewModelAtHost(host, presenter, typeof(HostedViewModel));
+			presenter.Show(request);
+			Assert.Same(request, host.Shown.Single());
+
+			FragmentHostUtility.UnRegisterViewModelAtHost(presenter, typeof(HostedViewModel));
+			Assert.Throws<MvxException>(() => presenter.Show(request));
+			Assert.Single(host.Shown);
+		}
+
+		sealed class HostedViewModel : MvxViewModel
+		{
+		}
+
+		sealed class RecordingHost : IMvxFragmentHost
+		{
+			public readonly System.Collections.Generic.List<MvxViewModelRequest> Shown = new System.Collections.Generic.List<MvxViewModelRequest>();
+
+			public bool Show(MvxViewModelRequest request)
+			{
+				Shown.Add(request);
+				return true;
+			}
+		}
+
 		[Fact]
 		public void TimeConversionsChainUnitsAndKeepFractions()
 		{

@@ -176,10 +176,10 @@ namespace BibleScreen.Droid.Views
                     {
                         if (VideoFeedViewModel.VideoPath != null)
                         {
-                            // From Stopped, Start alone is called and the start is reported right
+                            // From Paused, Start alone resumes and the start is reported right
                             // away. In any other state the path is set again first, and the start
                             // is reported later by the player events.
-                            if (VideoFeedViewModel.PlaybackState == PlaybackState.Stopped)
+                            if (VideoFeedViewModel.PlaybackState == PlaybackState.Paused)
                             {
                                 m_videoView.Start();
                                 VideoFeedViewModel.OnPlaybackStarted();

@@ -203,7 +203,9 @@ namespace Lorvinix.Mobile.SQLite
 			while (text != null)
 			{
 				text = text.Trim();
-				if (text.Length == 0) yield break; // SQLitePCLRaw 2.x gives "" (not null) for an empty tail
+				// SQLitePCLRaw 2.x gives an empty tail, not null, after the last statement.
+				if (text.Length == 0)
+					yield break;
 				int rc = raw.sqlite3_prepare_v2(this.m_db, text, out var stmt, out text);
 
 				VerifyOk(rc);

@@ -401,25 +401,6 @@ namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
 			m_bindings.Clear();
 		}
 	}
-
-	public interface IMvxBindingContextOwner
-	{
-		IMvxAndroidBindingContext BindingContext { get; }
-	}
-
-	public static class MvxBindingContextOwnerExtensions
-	{
-		/// <summary>
-		/// Inflates the layout (in the fragment's activity), not attached to the view group, and binds it to the owner's
-		/// data context.
-		/// </summary>
-		public static View BindingInflate(this IMvxBindingContextOwner owner, int resourceId, ViewGroup viewGroup)
-		{
-			View view = LayoutInflater.From((owner as Fragment)?.Activity ?? Application.Context).Inflate(resourceId, viewGroup, false);
-			owner.BindingContext.Bind(view);
-			return view;
-		}
-	}
 }
 
 namespace Cirrious.MvvmCross.Plugins.Visibility
@@ -439,20 +420,9 @@ namespace Cirrious.MvvmCross.Plugins.Visibility
 			throw new NotSupportedException(GetType().Name + " does not convert back");
 		}
 
-		protected virtual bool IsVisible(object value)
+		static bool IsVisible(object value)
 		{
 			return value is bool flag ? flag : value is string text ? text.Length != 0 : value != null;
-		}
-	}
-
-	/// <summary>
-	/// The reverse of <see cref="MvxVisibilityValueConverter"/>.
-	/// </summary>
-	public class MvxInvertedVisibilityValueConverter : MvxVisibilityValueConverter
-	{
-		protected override bool IsVisible(object value)
-		{
-			return !base.IsVisible(value);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 	/// A fragment with a view model. OnCreate, when no view model is set, loads the one of the request serialized in the
 	/// Arguments under "__mvxViewModelRequest".
 	/// </summary>
-	public class MvxFragment : Fragment, IMvxBindingContextOwner
+	public class MvxFragment : Fragment
 	{
 		const string c_requestKey = "__mvxViewModelRequest";
 
@@ -28,19 +28,13 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 
 		public IMvxAndroidBindingContext BindingContext { get; set; }
 
-		public object DataContext
-		{
-			get { return BindingContext.DataContext; }
-			set { BindingContext.DataContext = value; }
-		}
-
 		public IMvxViewModel ViewModel
 		{
 			get { return m_viewModel; }
 			set
 			{
 				m_viewModel = value;
-				DataContext = value;
+				BindingContext.DataContext = value;
 				OnViewModelSet();
 			}
 		}
@@ -67,7 +61,7 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 	/// <summary>
 	/// A dialog fragment with a view model, set by whoever shows it.
 	/// </summary>
-	public class MvxDialogFragment : DialogFragment, IMvxBindingContextOwner
+	public class MvxDialogFragment : DialogFragment
 	{
 		IMvxViewModel m_viewModel;
 
@@ -78,19 +72,13 @@ namespace Cirrious.MvvmCross.Droid.Fragging.Fragments
 
 		public IMvxAndroidBindingContext BindingContext { get; set; }
 
-		public object DataContext
-		{
-			get { return BindingContext.DataContext; }
-			set { BindingContext.DataContext = value; }
-		}
-
 		public IMvxViewModel ViewModel
 		{
 			get { return m_viewModel; }
 			set
 			{
 				m_viewModel = value;
-				DataContext = value;
+				BindingContext.DataContext = value;
 				OnViewModelSet();
 			}
 		}

@@ -43,19 +43,13 @@ namespace Cirrious.MvvmCross.Droid.Views
 
 		public IMvxAndroidBindingContext BindingContext { get; set; }
 
-		public object DataContext
-		{
-			get { return BindingContext.DataContext; }
-			set { BindingContext.DataContext = value; }
-		}
-
 		public IMvxViewModel ViewModel
 		{
 			get { return m_viewModel; }
 			set
 			{
 				m_viewModel = value;
-				DataContext = value;
+				BindingContext.DataContext = value;
 				OnViewModelSet();
 			}
 		}
@@ -192,7 +186,7 @@ namespace Cirrious.MvvmCross.Droid.Views
 			MvxAndroidActivities.StartActivity(intent);
 		}
 
-		public virtual void ChangePresentation(MvxPresentationHint hint)
+		public void ChangePresentation(MvxPresentationHint hint)
 		{
 			if (hint is MvxClosePresentationHint close)
 			{

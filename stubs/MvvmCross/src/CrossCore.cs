@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
 using System.Threading;
-using Cirrious.CrossCore.Core;
 using Cirrious.CrossCore.Exceptions;
 using Cirrious.CrossCore.IoC;
 using Cirrious.CrossCore.Platform;
@@ -301,9 +300,6 @@ namespace Cirrious.CrossCore.Platform
 
 	public interface IMvxNamedInstanceRegistry<T>
 	{
-		T Find(string name);
-		void AddOrOverwrite(string name, T instance);
-		void AddOrOverwriteFrom(Assembly assembly);
 	}
 
 	public enum MvxTraceLevel

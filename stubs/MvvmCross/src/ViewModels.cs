@@ -46,7 +46,7 @@ namespace Cirrious.MvvmCross.ViewModels
 	}
 
 	/// <summary>
-	/// Who asked for a navigation; carried with the request unchanged.
+	/// Who asked for a navigation.
 	/// </summary>
 	public class MvxRequestedBy
 	{
@@ -62,14 +62,10 @@ namespace Cirrious.MvvmCross.ViewModels
 		{
 			ViewModelType = viewModelType;
 			ParameterValues = parameterBundle == null ? null : parameterBundle.Data;
-			PresentationValues = presentationBundle == null ? null : presentationBundle.Data;
-			RequestedBy = requestedBy;
 		}
 
 		public Type ViewModelType { get; set; }
 		public IDictionary<string, string> ParameterValues { get; set; }
-		public IDictionary<string, string> PresentationValues { get; set; }
-		public MvxRequestedBy RequestedBy { get; set; }
 	}
 
 	public interface IMvxViewModelLoader
@@ -266,17 +262,11 @@ namespace Cirrious.MvvmCross.ViewModels
 
 	public interface IMvxCommand : ICommand
 	{
-		void RaiseCanExecuteChanged();
 	}
 
 	public abstract class MvxCommandBase
 	{
 		public event EventHandler CanExecuteChanged;
-
-		public void RaiseCanExecuteChanged()
-		{
-			CanExecuteChanged?.Invoke(this, EventArgs.Empty);
-		}
 	}
 
 	/// <summary>
