@@ -7,13 +7,12 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Input;
-using Android.App;
-using Android.OS;
 using Android.Views;
 using Android.Widget;
 using Cirrious.CrossCore;
 using Cirrious.CrossCore.Converters;
 using Cirrious.CrossCore.WeakSubscription;
+using Cirrious.MvvmCross.Droid.Views;
 using Cirrious.MvvmCross.Binding.Droid.Binders;
 
 namespace Cirrious.MvvmCross.Binding.Droid.Binders
@@ -107,17 +106,6 @@ namespace Cirrious.MvvmCross.Binding.Droid.Binders
 		internal static void Warn(string message, params object[] args)
 		{
 			Mvx.TaggedTrace(Tag, "Warning: " + message, args);
-		}
-
-		/// <summary>
-		/// Changes may come from any thread; the view is updated on the UI thread.
-		/// </summary>
-		internal static void OnUiThread(Action action)
-		{
-			if (Looper.MyLooper() == Looper.MainLooper)
-				action();
-			else
-				Application.SynchronizationContext.Post(state => action(), null);
 		}
 
 		sealed class MvxViewBindings : List<MvxViewBinding>, IDisposable
@@ -226,7 +214,7 @@ namespace Cirrious.MvvmCross.Binding.Droid.Binders
 			string name = e.PropertyName;
 			if (!m_watched.Any(x => x.Key == sender && (string.IsNullOrEmpty(name) || name == x.Value || name == x.Value + "[]")))
 				return;
-			MvxViewBinder.OnUiThread(Refresh);
+			MvxAndroidViewDispatcher.OnUiThread(Refresh);
 		}
 
 		void Apply(object value)
@@ -275,7 +263,7 @@ namespace Cirrious.MvvmCross.Binding.Droid.Binders
 
 		void OnCanExecuteChanged(object sender, EventArgs e)
 		{
-			MvxViewBinder.OnUiThread(() =>
+			MvxAndroidViewDispatcher.OnUiThread(() =>
 			{
 				if (!m_disposed)
 					m_view.Enabled = m_command != null && m_command.CanExecute(null);

@@ -220,11 +220,16 @@ namespace Cirrious.MvvmCross.Droid.Views
 
 		public bool RequestMainThreadAction(Action action)
 		{
+			OnUiThread(action);
+			return true;
+		}
+
+		internal static void OnUiThread(Action action)
+		{
 			if (Looper.MyLooper() == Looper.MainLooper)
 				action();
 			else
 				Application.SynchronizationContext.Post(state => action(), null);
-			return true;
 		}
 
 		public bool ShowViewModel(MvxViewModelRequest request)
