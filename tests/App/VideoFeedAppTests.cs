@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using Android;
 using Android.App;
@@ -25,22 +23,9 @@ namespace BibleScreen.Tests.App
 	[Collection("Mvx")]
 	public sealed class VideoFeedAppTests : IDisposable
 	{
-		static readonly Lazy<Uri> s_services = new Lazy<Uri>(StartServices);
-		readonly IWebProxy m_oldProxy = HttpClient.DefaultProxy;
+		readonly IWebProxy m_oldProxy = AppHost.Begin();
 
-		public VideoFeedAppTests()
-		{
-			PlatformHost.Begin();
-			Device.AppAssembly = typeof(Setup).Assembly;
-			HttpClient.DefaultProxy = new WebProxy(s_services.Value);
-		}
-
-		public void Dispose()
-		{
-			Device.Invoke(() => Device.Activities.ToList().ForEach(x => x.Finish()));
-			Device.Invoke(() => { });
-			HttpClient.DefaultProxy = m_oldProxy;
-		}
+		public void Dispose() => AppHost.End(m_oldProxy);
 
 		[Fact]
 		public async Task LauncherSetsUpTheAppAndShowsTheVideoFeed()
@@ -160,44 +145,10 @@ namespace BibleScreen.Tests.App
 
 		static TextView ErrorText(Activity feed)
 		{
-			return Device.Invoke(() => Views(feed.FindViewById(global::Android.Resource.Id.Content)).OfType<TextView>()
+			return Device.Invoke(() => AppHost.Views(feed.FindViewById(global::Android.Resource.Id.Content)).OfType<TextView>()
 				.Single(x => x.Attributes.Values.Any(v => v.Contains("ShowConnectivityError"))));
 		}
 
-		static System.Collections.Generic.IEnumerable<View> Views(View view)
-		{
-			var group = view as ViewGroup;
-			return new[] { view }.Concat(Enumerable.Range(0, group == null ? 0 : group.ChildCount).SelectMany(i => Views(group.GetChildAt(i))));
-		}
-
-		static Task WaitFor(Func<bool> condition, int timeoutMilliseconds = 10000)
-		{
-			return TestHost.WaitUntil(() => Device.Invoke(condition), timeoutMilliseconds);
-		}
-
-		/// <summary>
-		/// The Services program runs in this process on a free port of 127.0.0.1 for the whole run.
-		/// </summary>
-		static Uri StartServices()
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-			Task.Run(() => Services.Program.Main(new[] { "--port", port.ToString(), "--ca", System.IO.Path.GetTempFileName() }));
-			TestHost.WaitUntil(() =>
-			{
-				try
-				{
-					using (new TcpClient("127.0.0.1", port))
-						return true;
-				}
-				catch (SocketException)
-				{
-					return false;
-				}
-			}).Wait();
-			return new Uri("http://127.0.0.1:" + port);
-		}
+		static Task WaitFor(Func<bool> condition, int timeoutMilliseconds = 10000) => AppHost.WaitFor(condition, timeoutMilliseconds);
 	}
 }

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using Android;
+using Android.Views;
+using BibleScreen.Droid;
+using BibleScreen.Tests.Platform;
+
+namespace BibleScreen.Tests.App
+{
+	/// <summary>
+	/// The app as it joins itself on the Android stand-in, with the outside servers played by the
+	/// Services program in this process (on a free port of 127.0.0.1, for the whole run).
+	/// </summary>
+	static class AppHost
+	{
+		public static readonly Lazy<Uri> Services = new Lazy<Uri>(StartServices);
+
+		/// <summary>A fresh device with the app installed and HTTP through Services; returns the proxy to restore.</summary>
+		public static IWebProxy Begin()
+		{
+			var oldProxy = HttpClient.DefaultProxy;
+			PlatformHost.Begin();
+			Device.AppAssembly = typeof(Setup).Assembly;
+			HttpClient.DefaultProxy = new WebProxy(Services.Value);
+			return oldProxy;
+		}
+
+		public static void End(IWebProxy oldProxy)
+		{
+			Device.Invoke(() => Device.Activities.ToList().ForEach(x => x.Finish()));
+			Device.Invoke(() => { });
+			HttpClient.DefaultProxy = oldProxy;
+		}
+
+		public static IEnumerable<View> Views(View view)
+		{
+			var group = view as ViewGroup;
+			return new[] { view }.Concat(Enumerable.Range(0, group == null ? 0 : group.ChildCount).SelectMany(i => Views(group.GetChildAt(i))));
+		}
+
+		public static Task WaitFor(Func<bool> condition, int timeoutMilliseconds = 10000)
+		{
+			return TestHost.WaitUntil(() => Device.Invoke(condition), timeoutMilliseconds);
+		}
+
+		static Uri StartServices()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", System.IO.Path.GetTempFileName() }));
+			TestHost.WaitUntil(() =>
+			{
+				try
+				{
+					using (new TcpClient("127.0.0.1", port))
+						return true;
+				}
+				catch (SocketException)
+				{
+					return false;
+				}
+			}).Wait();
+			return new Uri("http://127.0.0.1:" + port);
+		}
+	}
+}
