@@ -15,7 +15,7 @@ namespace AndroidHost
 	static class Program
 	{
 		const string c_help = "commands: tap <id> | menu <id>|up | type <id> <text> | item <id> <index> | link <id> <n> | touch | back\n" +
-			"  | network off|on | video error|complete|buffer on|buffer off | dream start|stop | show | help | quit";
+			"  | network off|on | video error|complete|buffer on|buffer off | dream start|stop|settings | show | help | quit";
 		static int s_toasts, s_intents, s_crashes;
 
 		static int Main()
@@ -83,12 +83,14 @@ namespace AndroidHost
 			case "network" when arg == "on" || arg == "off":
 				Device.SetNetwork(arg == "on");
 				return null;
-			case "dream" when arg == "start" || arg == "stop":
+			case "dream" when arg == "start" || arg == "stop" || arg == "settings":
 				var dreamType = Device.AppAssembly.GetType("BibleScreen.Droid.Views.BibleScreenDaydream");
 				if (dreamType == null)
 					return "dream not available";
 				if (arg == "start")
 					Device.StartDream(dreamType);
+				else if (arg == "settings")
+					Device.StartDreamSettings(dreamType);
 				else
 					Device.StopDream();
 				return null;

@@ -739,6 +739,7 @@ namespace Android.App
 		public string Theme { get; set; }
 		public bool MainLauncher { get; set; }
 		public bool NoHistory { get; set; }
+		public bool Exported { get; set; }
 		public ConfigChanges ConfigurationChanges { get; set; }
 	}
 
@@ -762,9 +763,9 @@ namespace Android.App
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Assembly, AllowMultiple = true)]
 	public sealed class MetaDataAttribute : Attribute
 	{
-		public MetaDataAttribute(string name)
-		{
-		}
+		public MetaDataAttribute(string name) => Name = name;
+
+		public string Name { get; }
 
 		public string Resource { get; set; }
 	}

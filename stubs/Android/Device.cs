@@ -178,6 +178,18 @@ namespace Android
 		}
 
 		public static void StopDream() => Invoke(() => Dream?.Stop());
+
+		/// <summary>
+		/// The system's screensaver settings: starts the activity named by android:settingsActivity in the dream's
+		/// meta-data XML ("android.service.dream"), a class of the dream's package or "package/class".
+		/// </summary>
+		public static void StartDreamSettings(Type dreamType)
+		{
+			var metaData = dreamType.GetCustomAttributes<MetaDataAttribute>().FirstOrDefault(x => x.Name == "android.service.dream");
+			var xml = Android.Content.Res.Resources.LoadXml(Android.Content.Res.Resources.ResolveId(metaData?.Resource));
+			var name = ((string) xml.Root.Attribute(XName.Get("settingsActivity", XmlAttributeSet.AndroidNamespace)) ?? "").Split('/').Last();
+			Launch(Android.Views.LayoutInflater.FindJavaType(name) ?? throw new ArgumentException("No settings activity '" + name + "' for " + dreamType.Name));
+		}
 		internal static void Post(Action action, long delayMillis = 0) => Looper.MainLooper.Enqueue(action, delayMillis);
 
 		internal static void SendOut(Intent intent)

@@ -108,10 +108,14 @@ namespace Android.Widget
 
 		public event EventHandler CheckedChange;
 
+		/// <summary>
+		/// A tap toggles the check, which handles it.
+		/// </summary>
 		public override bool PerformClick()
 		{
 			Checked = !Checked;
-			return base.PerformClick();
+			base.PerformClick();
+			return true;
 		}
 
 		internal override void ApplyAttributes(XmlAttributeSet attrs)
