@@ -4,7 +4,10 @@ using System.Threading.Tasks;
 using Android;
 using Android.Views;
 using Android.Widget;
+using BibleScreen.Core.ViewModels;
 using BibleScreen.Droid.Views;
+using Cirrious.CrossCore;
+using Lorvinix.Mobile;
 using Resource = BibleScreen.Droid.Resource;
 using Xunit;
 
@@ -70,7 +73,7 @@ namespace BibleScreen.Tests.App
 			}
 			finally
 			{
-				Device.Invoke(() => checkBox.Checked = false);
+				Mvx.Resolve<UserSettings>().SetBoolValue(BibleScreenDaydreamSettingsViewModel.SoundEnabledSettingKey, false);
 			}
 		}
 
