@@ -31,9 +31,14 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task DreamShowsTheSplashUntilTheFirstFrameThenPlaysTheFeedMuted()
 		{
-			var (video, splash, error) = StartDream();
 			bool splashWhenPrepared = false;
-			Device.Invoke(() => video.Prepared += (sender, args) => splashWhenPrepared = splash.Visibility == ViewStates.Visible);
+			// In one go on the UI thread, so that the player cannot prepare before the handler is added.
+			var (video, splash, error) = Device.Invoke(() =>
+			{
+				var views = StartDream();
+				views.Video.Prepared += (sender, args) => splashWhenPrepared = views.Splash.Visibility == ViewStates.Visible;
+				return views;
+			});
 
 			await AppHost.WaitFor(() => video.IsPlaying && splash.Visibility == ViewStates.Gone);
 			Assert.True(splashWhenPrepared);
@@ -79,8 +84,11 @@ namespace BibleScreen.Tests.App
 
 		static (VideoView Video, View Splash, View Error) StartDream()
 		{
-			var dream = Device.StartDream(typeof(BibleScreenDaydream));
-			return Device.Invoke(() => ((VideoView) dream.FindViewById(Resource.Id.surface_view), dream.FindViewById(Resource.Id.daydream_splash_screen), dream.FindViewById(Resource.Id.daydream_error)));
+			return Device.Invoke(() =>
+			{
+				var dream = Device.StartDream(typeof(BibleScreenDaydream));
+				return ((VideoView) dream.FindViewById(Resource.Id.surface_view), dream.FindViewById(Resource.Id.daydream_splash_screen), dream.FindViewById(Resource.Id.daydream_error));
+			});
 		}
 	}
 }
