@@ -44,13 +44,8 @@ namespace Lorvinix.Mobile
 		{
 			if (e.Value == "ServiceEndpointKind")
 			{
-				// The cache is cleared only when someone is subscribed, so with no KindChanged
-				// handlers GetKind keeps returning the old cached value after a change.
-				if (KindChanged != null)
-				{
-					m_kind = null;
-					KindChanged.Raise(this);
-				}
+				m_kind = null;
+				KindChanged.Raise(this);
 			}
 		}
 		#endregion
