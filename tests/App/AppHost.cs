@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Android;
 using Android.Views;
@@ -54,7 +55,8 @@ namespace BibleScreen.Tests.App
 			probe.Start();
 			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
 			probe.Stop();
-			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", System.IO.Path.GetTempFileName() }));
+			var ca = System.IO.Path.GetTempFileName();
+			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", ca }));
 			TestHost.WaitUntil(() =>
 			{
 				try
@@ -67,6 +69,12 @@ namespace BibleScreen.Tests.App
 					return false;
 				}
 			}).Wait();
+			// Its CA is trusted as a root of the user (the tests' own HOME), as SSL_CERT_FILE does for the host example.
+			using (var roots = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+			{
+				roots.Open(OpenFlags.ReadWrite);
+				roots.Add(X509Certificate2.CreateFromPem(System.IO.File.ReadAllText(ca)));
+			}
 			return new Uri("http://127.0.0.1:" + port);
 		}
 	}

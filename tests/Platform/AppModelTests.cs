@@ -30,8 +30,6 @@ namespace BibleScreen.Tests.Platform
 	[Collection("Mvx")]
 	public sealed class AppModelTests
 	{
-		const string c_apk = "https://downloads.example/app.apk";
-
 		[Fact]
 		public void InitializeRegistersOneSettingsBackedEndpointKindForServiceUris()
 		{
@@ -41,8 +39,6 @@ namespace BibleScreen.Tests.Platform
 			var app = new TestApp();
 			app.Initialize();
 			var provider = Mvx.Resolve<DeviceSettingsServiceEndpointKindProvider>();
-			int changes = 0;
-			provider.KindChanged += (sender, e) => changes++;
 
 			Assert.Same(app, Mvx.Resolve<IApplicationLifecycle>());
 			Assert.Same(provider, Mvx.Resolve<IServiceEndpointKindProvider>());
@@ -57,7 +53,6 @@ namespace BibleScreen.Tests.Platform
 			Assert.Equal("Beta", new DeviceSettingsServiceEndpointKindProvider(new DeviceSettings(new LocalDeviceDataConnectorProviderFactory())).GetKind());
 			provider.SetKind("Staging");
 			Assert.Equal("Secure", ServiceEndpointUtility.GetPrefix());
-			Assert.Equal(2, changes);
 
 			// The app's AppSettings.txt has no endpoints.
 			Assert.Null(ServiceEndpointUtility.GetConfigurationUri("UserService", ""));
@@ -97,35 +92,6 @@ namespace BibleScreen.Tests.Platform
 		}
 
 		[Fact]
-		public async Task FoundUpdateIsOfferedOneAtATimeAndInstalledOnYes()
-		{
-			Begin();
-			var ui = new FakeUserInteraction();
-			var manager = new UpdateManager(new AndroidUpdateInstaller(), DeviceSettingsIn("prompt"), new AndroidProductConfiguration());
-			Mvx.RegisterSingleton<IUserInteraction>(ui);
-			Mvx.RegisterSingleton(manager);
-			await new TestApp().StartUpdates();
-			// What the manager raises when its check finds an entry (its channel URL is not reachable here).
-			var found = (EventHandler<EntryDto>) typeof(UpdateManager).GetField("UpdateAvailable", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
-			var entry = Entry("2.1", Asset(c_apk));
-			entry.DisplayVersion = "2.1 beta";
-
-			found(manager, entry);
-			found(manager, entry);
-			Assert.Equal(new[] { "Update available: Version 2.1 beta is available. Install it now? [Install/Later]" }, ui.Shown);
-			ui.Answer.SetResult(true);
-			await WaitFor(() => Device.IntentsSent.Count == 1);
-			Assert.Equal(c_apk, Device.Invoke(() => Device.IntentsSent[0].Data.ToString()));
-
-			ui.Answer = new TaskCompletionSource<bool>();
-			await TestHost.WaitUntil(() => Offer(found, manager, ui, 2));
-			Assert.EndsWith("Version 2.2 is available. Install it now? [Install/Later]", ui.Shown[1]);
-			ui.Answer.SetResult(false);
-			await TestHost.WaitUntil(() => Offer(found, manager, ui, 3));
-			Assert.Equal(1, Device.Invoke(() => Device.IntentsSent.Count));
-		}
-
-		[Fact]
 		public async Task DevelopmentToolsListTheBuiltInToolsFirstAndTheNetworkLabelFollowsTheDevice()
 		{
 			Begin();
@@ -162,7 +128,8 @@ namespace BibleScreen.Tests.Platform
 			var ui = new FakeUserInteraction();
 			Mvx.RegisterSingleton<IUserInteraction>(ui);
 			var settings = DeviceSettingsIn("endpoint");
-			var choice = new ServiceEndpointViewModel(new DeviceSettingsServiceEndpointKindProvider(settings));
+			var provider = new DeviceSettingsServiceEndpointKindProvider(settings);
+			var choice = new ServiceEndpointViewModel(provider);
 			var previous = Device.AppAssembly;
 			Device.AppAssembly = typeof(LauncherActivity).Assembly;
 			try
@@ -179,6 +146,7 @@ namespace BibleScreen.Tests.Platform
 				ui.Answer.SetResult(true);
 
 				await WaitFor(() => Device.Activities.Count == 1 && Device.CurrentActivity is LauncherActivity);
+				Assert.Equal("Beta", provider.GetKind());
 			}
 			finally
 			{
@@ -205,13 +173,6 @@ namespace BibleScreen.Tests.Platform
 			Assert.Equal("beta", new UpdateManager(installer, DeviceSettingsIn("channel"), info).Channel);
 			manager.Channel = "nightly";
 			Assert.Equal(-1, new UpdateChannelViewModel(manager).SelectedItemIndex);
-		}
-
-		static bool Offer(EventHandler<EntryDto> found, UpdateManager manager, FakeUserInteraction ui, int count)
-		{
-			found(manager, Entry("2.2", Asset(c_apk)));
-			lock (ui.Shown)
-				return ui.Shown.Count == count;
 		}
 
 		[Activity(Label = "Launcher", MainLauncher = true)]

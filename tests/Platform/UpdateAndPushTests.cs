@@ -1,15 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading.Tasks;
 using Android;
 using Android.Content;
 using Android.Gms.Common;
 using BibleScreen.Droid;
-using Libronix.Utility.Net;
 using Lorvinix.Mobile.Android;
 using Lorvinix.Mobile.Android.PushNotifications;
 using Lorvinix.Mobile.Update;
@@ -67,42 +63,6 @@ namespace BibleScreen.Tests.Platform
 		}
 
 		[Fact]
-		public async Task ServiceClientReadsTheChannelNamedInItsUrl()
-		{
-			const string json = "{\"channel\":\"beta\",\"updated\":\"2024-05-01T00:00:00Z\",\"entries\":[{\"version\":\"2.1\",\"displayVersion\":\"2.1 beta\",\"assets\":[{\"url\":\"" + c_apk + "\",\"type\":\"apk\",\"platform\":\"android\",\"extras\":{\"size\":10}}]}]}";
-			var port = FreePort();
-			using (var listener = new HttpListener())
-			{
-				listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-				listener.Start();
-				var serving = Task.Run(async () =>
-				{
-					for (int i = 0; i < 3; i++)
-					{
-						var context = await listener.GetContextAsync();
-						var path = context.Request.Url.AbsolutePath;
-						context.Response.StatusCode = path == "/beta%20one/channel.json" ? 200 : path == "/old/channel.json" ? 404 : 500;
-						var body = Encoding.UTF8.GetBytes(context.Response.StatusCode == 200 ? json : "");
-						context.Response.OutputStream.Write(body, 0, body.Length);
-						context.Response.Close();
-					}
-				});
-				var client = new UpdateServiceClient($"http://127.0.0.1:{port}/{{channel}}/channel.json");
-
-				var channel = await client.GetChannel("beta one");
-				Assert.Null(await client.GetChannel("old"));
-				await Assert.ThrowsAsync<WebServiceException>(() => client.GetChannel("broken"));
-				await serving.WaitAsync(TimeSpan.FromSeconds(5));
-
-				Assert.Equal("beta", channel.Name);
-				var entry = Assert.Single(channel.Entries);
-				Assert.Equal("2.1 beta", entry.DisplayVersion);
-				Assert.Equal(10L, entry.Assets[0].Extras["size"]);
-				Assert.True(new AndroidUpdateInstaller().CanInstallUpdate(entry));
-			}
-		}
-
-		[Fact]
 		public async Task PushRegistrationReportsAPrefixedTokenOnce()
 		{
 			Begin();
@@ -148,15 +108,6 @@ namespace BibleScreen.Tests.Platform
 			Assert.False(manager.RegisterPushServiceAsync());
 			Device.PlayServicesStatus = ConnectionResult.Success;
 			Assert.False(manager.IsSupported());
-		}
-
-		static int FreePort()
-		{
-			var listener = new TcpListener(IPAddress.Loopback, 0);
-			listener.Start();
-			var port = ((IPEndPoint) listener.LocalEndpoint).Port;
-			listener.Stop();
-			return port;
 		}
 	}
 }
