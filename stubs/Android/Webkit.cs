@@ -142,13 +142,16 @@ namespace Android.Webkit
 	}
 
 	/// <summary>
-	/// Loads pages (HTTP GET, or content given) and reports to its clients on the UI thread: page started,
-	/// progress, title, error, page finished. Keeps a back/forward history. "javascript:" URLs are not run.
+	/// Loads pages (HTTP GET, or content given; loopback addresses bypass the proxy, as in Chromium) and reports to its
+	/// clients on the UI thread: page started, progress, title, error, page finished. Keeps a back/forward history. Of
+	/// "javascript:" URLs only a call of an added interface's method with document.title runs (on another thread, as the
+	/// JavaScript bridge does).
 	/// </summary>
 	public class WebView : View
 	{
-		static HttpClient s_client;
+		static readonly HttpClient[] s_clients = new HttpClient[2];
 		readonly List<WebHistoryItem> m_history = new List<WebHistoryItem>();
+		readonly Dictionary<string, Java.Lang.Object> m_interfaces = new Dictionary<string, Java.Lang.Object>();
 		WebViewClient m_client = new WebViewClient();
 		WebChromeClient m_chromeClient = new WebChromeClient();
 		int m_index = -1;
@@ -166,14 +169,19 @@ namespace Android.Webkit
 		public void SetWebViewClient(WebViewClient client) => m_client = client ?? new WebViewClient();
 		public void SetWebChromeClient(WebChromeClient client) => m_chromeClient = client ?? new WebChromeClient();
 
-		public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName)
-		{
-		}
+		public void AddJavascriptInterface(Java.Lang.Object obj, string interfaceName) => m_interfaces[interfaceName] = obj;
 
 		public void LoadUrl(string url)
 		{
 			if (!url.StartsWith("javascript:", StringComparison.Ordinal))
 				Load(new WebHistoryItem(url, url, url == "about:blank" ? "" : null), true);
+			else if (Regex.Match(url, @"^javascript:(\w+)\.(\w+)\(document\.title\)$") is { Success: true } call && m_interfaces.TryGetValue(call.Groups[1].Value, out var target))
+			{
+				var method = target.GetType().GetMethod(call.Groups[2].Value);
+				var title = new Java.Lang.String(m_index < 0 ? "" : m_history[m_index].Title);
+				if (method?.GetCustomAttributes(typeof(JavascriptInterfaceAttribute), false).Length > 0)
+					Task.Run(() => method.Invoke(target, new object[] { title }));
+			}
 		}
 
 		public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Load(new WebHistoryItem(baseUrl ?? "about:blank", historyUrl ?? baseUrl, data ?? ""), true);
@@ -259,9 +267,10 @@ namespace Android.Webkit
 		{
 			if (!Device.IsConnected)
 				return Task.FromException<string>(new HttpRequestException(HttpRequestError.NameResolutionError, "net::ERR_INTERNET_DISCONNECTED"));
-			if (s_client == null)
-				s_client = new HttpClient(new HttpClientHandler { CookieContainer = CookieManager.Instance.m_cookies, UseCookies = CookieManager.Instance.AcceptCookie() });
-			return s_client.GetStringAsync(url);
+			int loopback = new Uri(url).IsLoopback ? 1 : 0;
+			if (s_clients[loopback] == null)
+				s_clients[loopback] = new HttpClient(new HttpClientHandler { CookieContainer = CookieManager.Instance.m_cookies, UseCookies = CookieManager.Instance.AcceptCookie(), UseProxy = loopback == 0 });
+			return s_clients[loopback].GetStringAsync(url);
 		}
 
 		void Finish(int load, WebHistoryItem item, string html, string error, ClientError code)

@@ -61,20 +61,6 @@ namespace BibleScreen.Tests.Platform
 		}
 
 		[Fact]
-		public void AttachedWebViewRunsScriptsWithTheAppsUserAgent()
-		{
-			var info = new TestConfiguration();
-			var webView = Android.Device.Invoke(() => new Android.Webkit.WebView(Application.Context));
-			var controller = new AndroidWebViewController(info, new Libronix.Utility.Net.CookieManager());
-
-			Android.Device.Invoke(() => controller.AttachToView(webView));
-
-			Assert.True(webView.Settings.JavaScriptEnabled);
-			Assert.True(webView.Settings.DomStorageEnabled);
-			Assert.Equal(info.UserAgent, webView.Settings.UserAgentString);
-		}
-
-		[Fact]
 		public void TimeConversionsChainUnitsAndKeepFractions()
 		{
 			Assert.Equal(86400000L, TimeUtility.DaysToMilliseconds(1));

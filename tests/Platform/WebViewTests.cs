@@ -1,0 +1,113 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using Android;
+using Android.App;
+using Android.OS;
+using Android.Views;
+using Android.Webkit;
+using BibleScreen.Droid;
+using Cirrious.CrossCore;
+using Lorvinix.Mobile;
+using Lorvinix.Mobile.ViewModels.Android;
+using Lorvinix.Mobile.ViewModels.Browser;
+using Xunit;
+using static BibleScreen.Tests.Platform.PlatformHost;
+
+namespace BibleScreen.Tests.Platform
+{
+	/// <summary>
+	/// L6 web view: a browser fragment on WebViewFragmentBase in an activity, showing pages that the test serves on 127.0.0.1.
+	/// </summary>
+	[Collection("Mvx")]
+	public sealed class WebViewTests
+	{
+		[Fact]
+		public async Task BrowserLoadsPagesGoesBackAndReloadsAPageThatWasUnreachable()
+		{
+			Begin();
+			var info = new AndroidProductConfiguration();
+			Mvx.RegisterSingleton<ApplicationInfo>(info);
+			Mvx.RegisterSingleton(new Libronix.Utility.Net.CookieManager());
+			using (var site = Serve(FreePort()))
+			{
+				Uri first = new Uri(site.Prefixes.Single() + "first"), second = new Uri(first, "second"), later = new Uri($"http://127.0.0.1:{FreePort()}/later");
+				Device.Launch(typeof(Activity));
+				await WaitFor(() => Device.CurrentActivity != null);
+				var fragment = new BrowserFragment();
+				var browser = Device.Invoke(() =>
+				{
+					var model = new BrowserViewModel();
+					model.Init(first.AbsoluteUri);
+					fragment.ViewModel = model;
+					Device.CurrentActivity.FragmentManager.BeginTransaction().Add(fragment, "browser").Commit();
+					return model;
+				});
+
+				await WaitFor(() => browser.ActualUri == first && !browser.IsLoading && !browser.HasError);
+				Assert.Equal("first page", Device.Invoke(() => browser.Title));
+				Assert.Equal(info.UserAgent, fragment.WebView.Settings.UserAgentString);
+				Assert.True(fragment.WebView.Settings.JavaScriptEnabled && fragment.WebView.Settings.DomStorageEnabled);
+				Device.Invoke(() => browser.RequestUri(second));
+				await WaitFor(() => browser.ActualUri == second && !browser.IsLoading);
+				Device.Invoke(() => browser.NavigateBackCommand.Execute(null));
+				await WaitFor(() => browser.ActualUri == first && !browser.IsLoading);
+
+				Device.Invoke(() => browser.RequestUri(later));
+				await WaitFor(() => browser.HasError && !browser.IsLoading);
+				using (Serve(later.Port))
+				{
+					Device.Invoke(() => browser.ReloadCommand.Execute(null));
+					await WaitFor(() => browser.ActualUri == later && !browser.IsLoading && !browser.HasError);
+				}
+				Device.Invoke(() => Device.CurrentActivity.Finish());
+			}
+		}
+
+		/// <summary>
+		/// Serves an HTML page titled after its path ("/first": "first page").
+		/// </summary>
+		static HttpListener Serve(int port)
+		{
+			var listener = new HttpListener();
+			listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+			listener.Start();
+			Task.Run(async () =>
+			{
+				while (listener.IsListening)
+				{
+					var context = await listener.GetContextAsync();
+					var page = Encoding.UTF8.GetBytes($"<html><head><title>{context.Request.Url.AbsolutePath.Trim('/')} page</title></head><body></body></html>");
+					context.Response.ContentType = "text/html; charset=utf-8";
+					context.Response.OutputStream.Write(page, 0, page.Length);
+					context.Response.Close();
+				}
+			});
+			return listener;
+		}
+
+		static int FreePort()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
+		sealed class BrowserFragment : WebViewFragmentBase<BrowserViewModel>
+		{
+			public WebView WebView;
+
+			public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
+			{
+				WebView = new WebView(Activity);
+				SetWebView(WebView);
+				return WebView;
+			}
+		}
+	}
+}
