@@ -4,7 +4,6 @@ using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
 using Android;
-using Android.App;
 using Android.Content;
 using Android.Widget;
 using BibleScreen.Droid.Views;
