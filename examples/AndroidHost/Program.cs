@@ -22,6 +22,7 @@ namespace AndroidHost
 		{
 			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Documents"));
 			Device.AppAssembly = typeof(BibleScreen.Droid.Setup).Assembly;
+			Device.InstallerPackageName = "com.android.vending"; // installed from Google Play
 			var launcher = Device.LauncherActivity;
 			Device.Launch(launcher);
 			// MvvmCross is set up in the background; the splash screen then starts the first view.
@@ -200,7 +201,7 @@ namespace AndroidHost
 				text.AppendLine("== no activity");
 			else
 			{
-				text.AppendLine("== " + activity.GetType().Name + " \"" + activity.Title + "\", action bar " + (activity.ActionBar.IsShowing ? "shown" : "hidden") + (activity.ActionBar.Title != activity.Title ? " \"" + activity.ActionBar.Title + "\"" : ""));
+				text.AppendLine("== " + activity.GetType().Name + " \"" + activity.Title + "\", action bar " + (activity.ActionBar.IsShowing ? "shown" : "hidden") + ((activity.ActionBar.DisplayOptions & ActionBarDisplayOptions.HomeAsUp) != 0 ? " with up" : "") + (activity.ActionBar.Title != activity.Title ? " \"" + activity.ActionBar.Title + "\"" : ""));
 				var menu = activity.OptionsMenu;
 				if (menu != null && menu.Size() != 0)
 					text.AppendLine("menu: " + string.Join(" | ", Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Select(x => NameOf(x.ItemId) + " \"" + x.TitleFormatted + "\"" + (x.IsVisible ? "" : " hidden") + (x.IsEnabled ? "" : " disabled") + (x.IsCheckable ? x.IsChecked ? " checked" : " unchecked" : ""))));
@@ -235,6 +236,8 @@ namespace AndroidHost
 			var line = new StringBuilder(new string(' ', depth * 2)).Append(NameOf(view.Id)).Append(' ').Append(view.GetType().Name);
 			if (view is TextView textView && textView.Text.Length != 0)
 				line.Append(" \"").Append(textView.Text.Replace("\n", "\\n")).Append('"');
+			else if (view is TextView hinted && hinted.Hint != null)
+				line.Append(" hint=\"").Append(hinted.Hint).Append('"');
 			if (view is CompoundButton check)
 				line.Append(check.Checked ? " checked" : " unchecked");
 			if (view is ImageView image && image.Drawable != null)

@@ -114,11 +114,12 @@ namespace Android.App
 		}
 
 		/// <summary>
-		/// The user picks an options menu item (or the Up button, <see cref="Android.Resource.Id.Home"/>).
+		/// The user picks an options menu item (or the Up button, <see cref="Android.Resource.Id.Home"/>, shown with
+		/// <see cref="ActionBarDisplayOptions.HomeAsUp"/>).
 		/// </summary>
 		public bool SelectOptionsItem(int itemId)
 		{
-			var item = itemId == Android.Resource.Id.Home ? new MenuItem(null, 0, itemId) : m_menu?.FindItem(itemId) ?? throw new ArgumentException("No menu item " + itemId);
+			var item = itemId == Android.Resource.Id.Home && (ActionBar.DisplayOptions & ActionBarDisplayOptions.HomeAsUp) != 0 ? new MenuItem(null, 0, itemId) : m_menu?.FindItem(itemId) ?? throw new ArgumentException("No menu item " + itemId);
 			return OnOptionsItemSelected(item) || (item.ActionProvider != null && item.ActionProvider.OnPerformDefaultAction());
 		}
 
@@ -633,7 +634,8 @@ namespace Android.App
 	}
 
 	/// <summary>
-	/// A dialog with a message, an optional view and up to three buttons (android:id/button1..3), which dismiss it.
+	/// A dialog with a message, an optional view and up to three buttons (android:id/button1..3), which dismiss it unless
+	/// the app sets a button's own click handler.
 	/// </summary>
 	public class AlertDialog : Dialog
 	{
@@ -657,13 +659,15 @@ namespace Android.App
 			m_message.Visibility = message == null ? ViewStates.Gone : ViewStates.Visible;
 		}
 
+		public void SetView(View view) => ((ViewGroup) m_buttons.Parent).AddView(view, 1);
+
 		public void SetButton(int whichButton, string text, EventHandler handler)
 		{
 			var button = GetButton(whichButton);
 			if (button == null)
 			{
 				button = new Button(Context) { Id = Android.Resource.Id.Button1 - 1 - whichButton };
-				button.Click += (sender, args) =>
+				button.m_listener = (sender, args) =>
 				{
 					m_handlers[whichButton]?.Invoke(this, EventArgs.Empty);
 					Dismiss();
@@ -691,6 +695,12 @@ namespace Android.App
 			public Builder SetMessage(string message)
 			{
 				m_dialog.SetMessage(message);
+				return this;
+			}
+
+			public Builder SetView(View view)
+			{
+				m_dialog.SetView(view);
 				return this;
 			}
 

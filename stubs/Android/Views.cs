@@ -99,6 +99,8 @@ namespace Android.Views
 		internal Window m_window;
 		internal StatusBarVisibility m_systemUi;
 		EventHandler m_click;
+		/// <summary>The framework's own click listener (a dialog button's), replaced once the app adds a Click handler.</summary>
+		internal EventHandler m_listener;
 
 		public View(Context context) => Context = context;
 
@@ -155,9 +157,10 @@ namespace Android.Views
 
 		public virtual bool PerformClick()
 		{
-			if (m_click == null)
+			var click = m_click ?? m_listener;
+			if (click == null)
 				return false;
-			m_click(this, EventArgs.Empty);
+			click(this, EventArgs.Empty);
 			return true;
 		}
 

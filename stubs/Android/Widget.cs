@@ -50,6 +50,11 @@ namespace Android.Widget
 
 		public IMovementMethod MovementMethod { get; set; }
 
+		/// <summary>
+		/// Shown while the text is empty.
+		/// </summary>
+		public string Hint { get; set; }
+
 		public event EventHandler TextChanged;
 
 		/// <summary>

@@ -132,8 +132,8 @@ namespace BibleScreen.Tests.App
 
 			var intent = Device.Invoke(() => Device.IntentsSent.Last());
 			Assert.Equal(Intent.ActionSend, intent.Action);
-			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareTitle, intent.GetStringExtra(Intent.ExtraText));
-			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareText, intent.GetStringExtra(Intent.ExtraSubject));
+			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareText, intent.GetStringExtra(Intent.ExtraText));
+			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareTitle, intent.GetStringExtra(Intent.ExtraSubject));
 		}
 
 		static async Task<VideoFeedView> Launch()

@@ -252,10 +252,8 @@ namespace BibleScreen.Droid.Views
 
             // Setup the share intent early, when the Intent can't be empty
             var intent = new Intent(Intent.ActionSend);
-            // The ShareTitle resource goes into the text extra and ShareText into the subject
-            // extra.
-            intent.PutExtra(Intent.ExtraText, CoreResources.ShareTitle);
-            intent.PutExtra(Intent.ExtraSubject, CoreResources.ShareText);
+            intent.PutExtra(Intent.ExtraText, CoreResources.ShareText);
+            intent.PutExtra(Intent.ExtraSubject, CoreResources.ShareTitle);
             intent.SetType("text/plain");
             shareActionProvider.SetShareIntent(intent);
 

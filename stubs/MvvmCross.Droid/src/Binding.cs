@@ -349,6 +349,11 @@ namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
 		void Bind(View root);
 
 		/// <summary>
+		/// Inflates the layout (into the group, when given) and binds it.
+		/// </summary>
+		View BindingInflate(int resourceId, ViewGroup viewGroup);
+
+		/// <summary>
 		/// Detaches all bound view trees.
 		/// </summary>
 		void ClearAllBindings();
@@ -375,6 +380,13 @@ namespace Cirrious.MvvmCross.Binding.Droid.BindingContext
 		{
 			m_roots.Add(root);
 			m_bindings.Add(MvxViewBinder.Bind(root, m_dataContext));
+		}
+
+		public View BindingInflate(int resourceId, ViewGroup viewGroup)
+		{
+			View view = LayoutInflater.From(viewGroup?.Context ?? global::Android.App.Application.Context).Inflate(resourceId, viewGroup);
+			Bind(view);
+			return view;
 		}
 
 		public void ClearAllBindings()
