@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Android;
 using Android.Views;
@@ -54,7 +55,8 @@ namespace BibleScreen.Tests.App
 			probe.Start();
 			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
 			probe.Stop();
-			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", System.IO.Path.GetTempFileName() }));
+			string ca = System.IO.Path.GetTempFileName();
+			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", ca }));
 			TestHost.WaitUntil(() =>
 			{
 				try
@@ -67,6 +69,13 @@ namespace BibleScreen.Tests.App
 					return false;
 				}
 			}).Wait();
+			// SSL_CERT_FILE is read only at process start, so the CA is trusted through the user's root
+			// store (under the tests' temporary HOME).
+			using (var roots = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+			{
+				roots.Open(OpenFlags.ReadWrite);
+				roots.Add(X509Certificate2.CreateFromPem(System.IO.File.ReadAllText(ca)));
+			}
 			return new Uri("http://127.0.0.1:" + port);
 		}
 	}
