@@ -134,7 +134,8 @@ namespace AndroidHost
 			if (!new[] { "tap", "type", "item", "link" }.Contains(command) || arg == null || (command != "tap" && rest == null))
 				return "unknown command '" + string.Join(" ", command, arg, rest).Trim() + "' (help lists them)";
 
-			var view = IdOf(arg) is var id && id != 0 ? Roots().Select(x => x.FindViewById(id)).FirstOrDefault(x => x != null) : null;
+			// A dialog is modal: only the top window's views take input.
+			var view = IdOf(arg) is var id && id != 0 ? Roots().Take(1).Select(x => x.FindViewById(id)).FirstOrDefault(x => x != null) : null;
 			if (view == null)
 				return "no view with id " + arg;
 			for (var shown = view; shown != null; shown = shown.Parent as View)
