@@ -132,11 +132,11 @@ namespace BibleScreen.Tests.App
 
 			var intent = Device.Invoke(() => Device.IntentsSent.Last());
 			Assert.Equal(Intent.ActionSend, intent.Action);
-			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareTitle, intent.GetStringExtra(Intent.ExtraText));
-			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareText, intent.GetStringExtra(Intent.ExtraSubject));
+			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareText, intent.GetStringExtra(Intent.ExtraText));
+			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareTitle, intent.GetStringExtra(Intent.ExtraSubject));
 		}
 
-		static async Task<VideoFeedView> Launch()
+		internal static async Task<VideoFeedView> Launch()
 		{
 			Device.Launch(Device.LauncherActivity);
 			await WaitFor(() => Device.CurrentActivity is VideoFeedView, 15000);
