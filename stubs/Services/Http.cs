@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace Services
 {
 	/// <summary>
-	/// One request: host without port, path without query, body bytes.
+	/// One request: host without port, path without query, the query (without "?"), body bytes.
 	/// </summary>
 	public sealed class Request
 	{
@@ -17,6 +17,7 @@ namespace Services
 		public string Scheme { get; set; }
 		public string Host { get; set; }
 		public string Path { get; set; }
+		public string Query { get; set; } = "";
 		public Dictionary<string, string> Headers { get; } = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 		public byte[] Body { get; set; }
 		public bool KeepAlive { get; set; }
@@ -71,13 +72,17 @@ namespace Services
 				request.Scheme = uri.Scheme;
 				request.Host = uri.Host;
 				target = uri.AbsolutePath;
+				request.Query = uri.Query.TrimStart('?');
 			}
 			else
 			{
 				request.Host ??= request.Headers.TryGetValue("Host", out var host) ? StripPort(host) : "";
 				int mark = target.IndexOf('?');
 				if (mark >= 0)
+				{
+					request.Query = target.Substring(mark + 1);
 					target = target.Substring(0, mark);
+				}
 			}
 			request.Path = Uri.UnescapeDataString(target);
 
