@@ -17,11 +17,13 @@ namespace AndroidHost
 		const string c_help = "commands: tap <id> | menu <id>|up | type <id> <text> | item <id> <index> | link <id> <n> | touch | back\n" +
 			"  | network off|on | video error|complete|buffer on|buffer off | dream start|stop | show | help | quit";
 		static int s_toasts, s_intents, s_crashes;
+		static byte[] s_wallpaper;
 
 		static int Main()
 		{
 			Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "Documents"));
 			Device.AppAssembly = typeof(BibleScreen.Droid.Setup).Assembly;
+			System.Net.Http.HttpClient.DefaultProxy = System.Net.WebRequest.DefaultWebProxy = new DeviceNetworkProxy(System.Net.Http.HttpClient.DefaultProxy);
 			var launcher = Device.LauncherActivity;
 			Device.Launch(launcher);
 			// MvvmCross is set up in the background; the splash screen then starts the first view.
@@ -61,13 +63,17 @@ namespace AndroidHost
 			return 0;
 		}
 
-		/// <summary>Lets the UI thread finish what the command started (and work it posted).</summary>
+		/// <summary>Lets the UI thread finish what the command started (and work it posted), waiting up to 10 s while a spinner shows.</summary>
 		static void Settle()
 		{
 			Device.Invoke(() => { });
 			Thread.Sleep(300);
+			for (int waited = 0; waited < 10000 && Device.Invoke(() => Roots().SelectMany(All).OfType<ProgressBar>().Any(x => x.Indeterminate && Shown(x))); waited += 100)
+				Thread.Sleep(100);
 			Device.Invoke(() => { });
 		}
+
+		static bool Shown(View view) => view == null || view.Visibility == ViewStates.Visible && Shown(view.Parent as View);
 
 		/// <summary>Runs one command; returns an error message or null.</summary>
 		static string Run(string[] words)
@@ -133,7 +139,9 @@ namespace AndroidHost
 			if (!new[] { "tap", "type", "item", "link" }.Contains(command) || arg == null || (command != "tap" && rest == null))
 				return "unknown command '" + string.Join(" ", command, arg, rest).Trim() + "' (help lists them)";
 
-			var view = IdOf(arg) is var id && id != 0 ? Roots().Select(x => x.FindViewById(id)).FirstOrDefault(x => x != null) : null;
+			// "item dialog <n>" picks from the top dialog's list.
+			var view = command == "item" && arg == "dialog" ? Device.Dialogs.Select(x => All(x.Window.DecorView).OfType<AdapterView>().FirstOrDefault()).LastOrDefault() :
+				IdOf(arg) is var id && id != 0 ? Roots().Select(x => x.FindViewById(id)).FirstOrDefault(x => x != null) : null;
 			if (view == null)
 				return "no view with id " + arg;
 			for (var shown = view; shown != null; shown = shown.Parent as View)
@@ -222,6 +230,12 @@ namespace AndroidHost
 				text.AppendLine("intent sent: " + intent);
 			foreach (var crash in Device.Crashes.Skip(s_crashes))
 				text.AppendLine("crash: " + crash.GetType().Name + ": " + crash.Message);
+			if (Device.Wallpaper.Image != s_wallpaper && (s_wallpaper = Device.Wallpaper.Image) != null)
+			{
+				var size = new Android.Graphics.BitmapFactory.Options { InJustDecodeBounds = true };
+				Android.Graphics.BitmapFactory.DecodeByteArray(s_wallpaper, 0, s_wallpaper.Length, size);
+				text.AppendLine("wallpaper set: " + size.OutWidth + "x" + size.OutHeight + ", " + s_wallpaper.Length + " bytes");
+			}
 			s_toasts = Device.Toasts.Count;
 			s_intents = Device.IntentsSent.Count;
 			s_crashes = Device.Crashes.Count;

@@ -633,7 +633,7 @@ namespace Android.App
 	}
 
 	/// <summary>
-	/// A dialog with a message, an optional view and up to three buttons (android:id/button1..3), which dismiss it.
+	/// A dialog with a message, an optional list, an optional view and up to three buttons (android:id/button1..3), which dismiss it.
 	/// </summary>
 	public class AlertDialog : Dialog
 	{
@@ -675,6 +675,20 @@ namespace Android.App
 		}
 
 		public Button GetButton(int whichButton) => (Button) m_buttons.FindViewById(Android.Resource.Id.Button1 - 1 - whichButton);
+
+		/// <summary>
+		/// A list of entries above the buttons; picking one tells the handler and dismisses the dialog.
+		/// </summary>
+		internal void SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+		{
+			var list = new ListView(Context) { Adapter = new TextListAdapter(items) };
+			list.ItemClick += (sender, args) =>
+			{
+				handler?.Invoke(this, new DialogClickEventArgs(args.Position));
+				Dismiss();
+			};
+			((ViewGroup) m_message.Parent).AddView(list, 1);
+		}
 		readonly Dictionary<int, EventHandler> m_handlers = new Dictionary<int, EventHandler>();
 
 		public class Builder : Java.Lang.Object
@@ -697,6 +711,12 @@ namespace Android.App
 			Builder SetButton(DialogButtonType which, string text, EventHandler handler)
 			{
 				m_dialog.SetButton((int) which, text, handler);
+				return this;
+			}
+
+			public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler)
+			{
+				m_dialog.SetItems(items, handler);
 				return this;
 			}
 

@@ -202,6 +202,7 @@ namespace Android
 		{
 			public const int Home = 16908332;
 			public const int Content = 16908290;
+			public const int Empty = 16908292;
 			public const int Message = 16908299;
 			public const int Button1 = 16908313;
 			public const int Button2 = 16908314;

@@ -522,6 +522,7 @@ namespace Android.Views
 		IMenuItem FindItem(int id);
 		IMenuItem GetItem(int index);
 		int Size();
+		void SetGroupVisible(int group, bool visible);
 	}
 
 	public interface IMenuItem : IJavaObject
@@ -529,6 +530,8 @@ namespace Android.Views
 		int ItemId { get; }
 		Java.Lang.ICharSequence TitleFormatted { get; }
 		IMenuItem SetTitle(string title);
+		IMenuItem SetVisible(bool visible);
+		IMenuItem SetChecked(bool isChecked);
 		bool IsVisible { get; }
 		bool IsEnabled { get; }
 		bool IsCheckable { get; }
@@ -551,6 +554,7 @@ namespace Android.Views
 		public IMenuItem FindItem(int id) => m_items.Select(x => x.ItemId == id ? x : x.m_subMenu?.FindItem(id)).FirstOrDefault(x => x != null);
 		public IMenuItem GetItem(int index) => m_items[index];
 		public int Size() => m_items.Count;
+		public void SetGroupVisible(int group, bool visible) => m_items.Where(x => x.GroupId == group).ToList().ForEach(x => x.SetVisible(visible));
 	}
 
 	internal sealed class MenuItem : Java.Lang.Object, IMenuItem
