@@ -324,7 +324,7 @@ namespace BibleScreen.Core.ViewModels
                 {
                     bytes = await Task.Run(() => DownloadFile(wallpaperFile, token));
                 }
-                catch (TaskCanceledException)
+                catch (OperationCanceledException)
                 {
                     Log.Debug("Loading bitmap task was cancelled");
                     return;
