@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Android;
 using Android.Views;
@@ -20,13 +21,13 @@ namespace BibleScreen.Tests.App
 	{
 		public static readonly Lazy<Uri> Services = new Lazy<Uri>(StartServices);
 
-		/// <summary>A fresh device with the app installed and HTTP through Services; returns the proxy to restore.</summary>
+		/// <summary>A fresh device with the app installed and HTTP through Services (over the device's network); returns the proxy to restore.</summary>
 		public static IWebProxy Begin()
 		{
 			var oldProxy = HttpClient.DefaultProxy;
 			PlatformHost.Begin();
 			Device.AppAssembly = typeof(Setup).Assembly;
-			HttpClient.DefaultProxy = new WebProxy(Services.Value);
+			HttpClient.DefaultProxy = WebRequest.DefaultWebProxy = new DeviceNetworkProxy(new WebProxy(Services.Value));
 			return oldProxy;
 		}
 
@@ -54,7 +55,8 @@ namespace BibleScreen.Tests.App
 			probe.Start();
 			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
 			probe.Stop();
-			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", System.IO.Path.GetTempFileName() }));
+			var ca = System.IO.Path.GetTempFileName();
+			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", ca }));
 			TestHost.WaitUntil(() =>
 			{
 				try
@@ -67,6 +69,12 @@ namespace BibleScreen.Tests.App
 					return false;
 				}
 			}).Wait();
+			// Trusted as SSL_CERT_FILE is by the host example (the user store lives in the tests' own HOME).
+			using (var store = new X509Store(StoreName.Root, StoreLocation.CurrentUser))
+			{
+				store.Open(OpenFlags.ReadWrite);
+				store.Add(X509Certificate2.CreateFromPem(System.IO.File.ReadAllText(ca)));
+			}
 			return new Uri("http://127.0.0.1:" + port);
 		}
 	}
