@@ -136,7 +136,7 @@ namespace BibleScreen.Tests.App
 			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareText, intent.GetStringExtra(Intent.ExtraSubject));
 		}
 
-		static async Task<VideoFeedView> Launch()
+		internal static async Task<VideoFeedView> Launch()
 		{
 			Device.Launch(Device.LauncherActivity);
 			await WaitFor(() => Device.CurrentActivity is VideoFeedView, 15000);

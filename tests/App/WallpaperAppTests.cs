@@ -112,9 +112,8 @@ namespace BibleScreen.Tests.App
 
 		static async Task<WallpapersView> OpenWallpapers()
 		{
-			Device.Launch(Device.LauncherActivity);
-			await WaitFor(() => Device.CurrentActivity is VideoFeedView, 15000);
-			Device.Invoke(() => Device.CurrentActivity.SelectOptionsItem(Resource.Id.action_wallpapers));
+			var feed = await VideoFeedAppTests.Launch();
+			Device.Invoke(() => feed.SelectOptionsItem(Resource.Id.action_wallpapers));
 			await WaitFor(() => Device.CurrentActivity is WallpapersView);
 			return Device.Invoke(() => (WallpapersView) Device.CurrentActivity);
 		}

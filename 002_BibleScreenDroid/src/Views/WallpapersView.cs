@@ -44,7 +44,7 @@ namespace BibleScreen.Droid.Views
 			grid.ItemClick += (sender, args) =>
 			{
 				// The loading cell after the items is not a verse.
-				if (args.Position < WallpapersViewModel.Items.Count)
+				if (args.Position < adapter.ItemCount)
 					WallpapersViewModel.SelectItemCommand.Execute(WallpapersViewModel.Items[args.Position]);
 			};
 			WallpapersViewModel.PropertyChanged += (sender, args) =>
@@ -96,7 +96,7 @@ namespace BibleScreen.Droid.Views
 				m_viewModel = viewModel;
 			}
 
-			int ItemCount => m_viewModel.Items?.Count ?? 0;
+			public int ItemCount => m_viewModel.Items?.Count ?? 0;
 
 			public override int Count => ItemCount + (m_viewModel.IsLoading ? 1 : 0);
 
