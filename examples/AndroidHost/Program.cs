@@ -63,12 +63,12 @@ namespace AndroidHost
 			return 0;
 		}
 
-		/// <summary>Lets the UI thread finish what the command started (and work it posted), waiting up to 10 s while a spinner shows.</summary>
+		/// <summary>Lets the UI thread finish what the command started (and work it posted), waiting up to 10 s while a spinner or a network image loads.</summary>
 		static void Settle()
 		{
 			Device.Invoke(() => { });
 			Thread.Sleep(300);
-			for (int waited = 0; waited < 10000 && Device.Invoke(() => Roots().SelectMany(All).OfType<ProgressBar>().Any(x => x.Indeterminate && Shown(x))); waited += 100)
+			for (int waited = 0; waited < 10000 && Device.Invoke(() => Roots().SelectMany(All).Any(x => (x is ProgressBar bar && bar.Indeterminate || x is Com.Android.Volley.Toolbox.NetworkImageView image && image.IsFetching) && Shown(x))); waited += 100)
 				Thread.Sleep(100);
 			Device.Invoke(() => { });
 		}

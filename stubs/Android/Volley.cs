@@ -109,6 +109,9 @@ namespace Com.Android.Volley.Toolbox
 		{
 		}
 
+		/// <summary>Whether the URL's bitmap is still on its way.</summary>
+		public bool IsFetching { get; private set; }
+
 		public void SetDefaultImageResId(int defaultImage) => m_defaultImageId = defaultImage;
 		public void SetErrorImageResId(int errorImage) => m_errorImageId = errorImage;
 
@@ -116,12 +119,14 @@ namespace Com.Android.Volley.Toolbox
 		{
 			m_url = url;
 			SetResource(m_defaultImageId);
+			IsFetching = url != null;
 			if (url == null)
 				return;
 			imageLoader.Get(url, bitmap =>
 			{
 				if (m_url != url)
 					return;
+				IsFetching = false;
 				if (bitmap != null)
 					SetImageBitmap(bitmap);
 				else
