@@ -21,13 +21,13 @@ namespace BibleScreen.Tests.App
 	{
 		public static readonly Lazy<Uri> Services = new Lazy<Uri>(StartServices);
 
-		/// <summary>A fresh device with the app installed and HTTP through Services; returns the proxy to restore.</summary>
+		/// <summary>A fresh device with the app installed and HTTP through Services (over the device's network); returns the proxy to restore.</summary>
 		public static IWebProxy Begin()
 		{
 			var oldProxy = HttpClient.DefaultProxy;
 			PlatformHost.Begin();
 			Device.AppAssembly = typeof(Setup).Assembly;
-			HttpClient.DefaultProxy = new WebProxy(Services.Value);
+			HttpClient.DefaultProxy = WebRequest.DefaultWebProxy = new DeviceNetworkProxy(new WebProxy(Services.Value));
 			return oldProxy;
 		}
 
