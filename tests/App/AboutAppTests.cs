@@ -32,7 +32,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task AboutLinksOpenTheConfiguredPagesAndUpCloses()
 		{
-			var about = await OpenAbout();
+			var about = await AppHost.OpenFromFeed<AboutView>(Resource.Id.action_about);
 			var configuration = Mvx.Resolve<ProductConfiguration>();
 			var pages = new[]
 			{
@@ -64,7 +64,7 @@ namespace BibleScreen.Tests.App
 		public async Task RateUsOpensTheMarketTheAppCameFromAndHidesWithoutOne(string installedFrom, string url)
 		{
 			Device.InstallerPackageName = installedFrom;
-			var about = await OpenAbout();
+			var about = await AppHost.OpenFromFeed<AboutView>(Resource.Id.action_about);
 			var rateUs = about.FindViewById(Resource.Id.rate_us_button);
 
 			Assert.Equal(url == null ? ViewStates.Gone : ViewStates.Visible, Device.Invoke(() => rateUs.Visibility));
@@ -75,7 +75,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task EmailSignUpChecksTheAddressAndReportsFailureAndSuccess()
 		{
-			var about = await OpenAbout();
+			var about = await AppHost.OpenFromFeed<AboutView>(Resource.Id.action_about);
 			Device.Invoke(() => about.FindViewById(Resource.Id.email_button).PerformClick());
 			await AppHost.WaitFor(() => Device.Dialogs.Count == 1);
 			var dialog = Device.Invoke(() => Device.Dialogs.Single());
@@ -94,14 +94,6 @@ namespace BibleScreen.Tests.App
 			await AppHost.WaitFor(() => Device.Toasts.LastOrDefault() == CoreResources.AboutEmailSuccessfullyRegisteredToast && Device.Dialogs.Count == 0);
 			Assert.Equal(3, Device.Invoke(() => Device.Toasts.Count));
 			Assert.Equal(new[] { address }, global::Services.EmailSignUp.Members("lorvinix_biblescreen").Where(x => x == address || x == "not-an-address"));
-		}
-
-		static async Task<Activity> OpenAbout()
-		{
-			var feed = await VideoFeedAppTests.Launch();
-			Device.Invoke(() => feed.SelectOptionsItem(Resource.Id.action_about));
-			await AppHost.WaitFor(() => Device.CurrentActivity is AboutView);
-			return Device.Invoke(() => Device.CurrentActivity);
 		}
 
 		/// <summary>

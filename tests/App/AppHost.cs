@@ -7,8 +7,10 @@ using System.Net.Sockets;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading.Tasks;
 using Android;
+using Android.App;
 using Android.Views;
 using BibleScreen.Droid;
+using BibleScreen.Droid.Views;
 using BibleScreen.Tests.Platform;
 
 namespace BibleScreen.Tests.App
@@ -38,6 +40,33 @@ namespace BibleScreen.Tests.App
 			HttpClient.DefaultProxy = oldProxy;
 		}
 
+		/// <summary>The launcher, as Android starts the app, up to the video feed.</summary>
+		public static async Task<VideoFeedView> Launch()
+		{
+			Device.Launch(Device.LauncherActivity);
+			await WaitFor(() => Device.CurrentActivity is VideoFeedView, 15000);
+			return Device.Invoke(() => (VideoFeedView) Device.CurrentActivity);
+		}
+
+		/// <summary>The screen that an item of the video feed's menu opens.</summary>
+		public static async Task<TView> OpenFromFeed<TView>(int menuItemId)
+			where TView : Activity
+		{
+			var feed = await Launch();
+			Device.Invoke(() => feed.SelectOptionsItem(menuItemId));
+			await WaitFor(() => Device.CurrentActivity is TView);
+			return Device.Invoke(() => (TView) Device.CurrentActivity);
+		}
+
+		public static int FreePort()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
+			probe.Stop();
+			return port;
+		}
+
 		public static IEnumerable<View> Views(View view)
 		{
 			var group = view as ViewGroup;
@@ -51,10 +80,7 @@ namespace BibleScreen.Tests.App
 
 		static Uri StartServices()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
+			int port = FreePort();
 			var ca = System.IO.Path.GetTempFileName();
 			Task.Run(() => global::Services.Program.Main(new[] { "--port", port.ToString(), "--ca", ca }));
 			TestHost.WaitUntil(() =>

@@ -30,7 +30,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task LauncherSetsUpTheAppAndShowsTheVideoFeed()
 		{
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 
 			Assert.IsType<VideoFeedViewModel>(feed.ViewModel);
 			Assert.Equal(new Activity[] { feed }, Device.Invoke(() => Device.Activities.ToArray()));
@@ -39,7 +39,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task FeedPlaysTheConfiguredStreamAndControlsHideUntilTouched()
 		{
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 			var video = (VideoView) feed.FindViewById(Resource.Id.surface_view);
 			var controls = feed.FindViewById(Resource.Id.bottom_controls);
 
@@ -55,7 +55,7 @@ namespace BibleScreen.Tests.App
 		public async Task ConnectivityErrorAfterRetriesAndTheNetworkComingBackRestarts()
 		{
 			Device.SetNetwork(false);
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 			var video = (VideoView) feed.FindViewById(Resource.Id.surface_view);
 			var error = ErrorText(feed);
 
@@ -70,7 +70,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task CompletionRestartsTheFeedAndAfterAPlayerErrorTheNetworkComingBackDoes()
 		{
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 			var video = (VideoView) feed.FindViewById(Resource.Id.surface_view);
 			var error = ErrorText(feed);
 			await WaitFor(() => video.IsPlaying);
@@ -92,7 +92,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task PlayPauseButtonPausesAndPlays()
 		{
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 			var video = (VideoView) feed.FindViewById(Resource.Id.surface_view);
 			var button = (ImageButton) feed.FindViewById(Resource.Id.play_pause_button);
 			await WaitFor(() => video.IsPlaying);
@@ -107,7 +107,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task MuteSilencesThePlayerAndIsKeptAcrossRestarts()
 		{
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 			var video = (VideoView) feed.FindViewById(Resource.Id.surface_view);
 			await WaitFor(() => video.IsPlaying);
 			bool wasMuted = video.Player.LeftVolume == 0;
@@ -116,7 +116,7 @@ namespace BibleScreen.Tests.App
 			await WaitFor(() => (video.Player.LeftVolume == 0) != wasMuted);
 
 			Device.Invoke(() => feed.Finish());
-			var again = await Launch();
+			var again = await AppHost.Launch();
 			var againVideo = (VideoView) again.FindViewById(Resource.Id.surface_view);
 			await WaitFor(() => againVideo.IsPlaying && (againVideo.Player.LeftVolume == 0) != wasMuted);
 			Assert.StartsWith(wasMuted ? "@drawable/ic_action_volume_on " : "@drawable/ic_action_volume_muted ",
@@ -126,7 +126,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task ShareMenuSendsTheShareText()
 		{
-			var feed = await Launch();
+			var feed = await AppHost.Launch();
 
 			Device.Invoke(() => feed.SelectOptionsItem(Resource.Id.action_share));
 
@@ -134,13 +134,6 @@ namespace BibleScreen.Tests.App
 			Assert.Equal(Intent.ActionSend, intent.Action);
 			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareText, intent.GetStringExtra(Intent.ExtraText));
 			Assert.Equal(BibleScreen.Core.Properties.Resources.ShareTitle, intent.GetStringExtra(Intent.ExtraSubject));
-		}
-
-		internal static async Task<VideoFeedView> Launch()
-		{
-			Device.Launch(Device.LauncherActivity);
-			await WaitFor(() => Device.CurrentActivity is VideoFeedView, 15000);
-			return Device.Invoke(() => (VideoFeedView) Device.CurrentActivity);
 		}
 
 		static TextView ErrorText(Activity feed)

@@ -38,7 +38,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task ListLoadsEveryPageFiltersKeepsTheFilterAndRetriesAfterAnError()
 		{
-			var list = await OpenWallpapers();
+			var list = await AppHost.OpenFromFeed<WallpapersView>(Resource.Id.action_wallpapers);
 			var grid = (GridView) list.FindViewById(Resource.Id.wallpapers_grid);
 			await WaitFor(() => grid.ChildCount == 12 && !((WallpapersViewModel) list.ViewModel).IsLoading);
 			var sections = (ISectionIndexer) grid.Adapter;
@@ -51,7 +51,7 @@ namespace BibleScreen.Tests.App
 			// A restart builds the list's manager again, from the user settings.
 			Device.Invoke(() => list.Finish());
 			ForgetWallpaperManager();
-			list = await OpenWallpapers();
+			list = await AppHost.OpenFromFeed<WallpapersView>(Resource.Id.action_wallpapers);
 			Assert.True(Device.Invoke(() => list.OptionsMenu.FindItem(Resource.Id.action_only_verses_with_wallpaper).IsChecked));
 			await WaitFor(() => ((GridView) list.FindViewById(Resource.Id.wallpapers_grid)).ChildCount == 8);
 			Device.Invoke(() => list.SelectOptionsItem(Resource.Id.action_all_verses));
@@ -59,7 +59,7 @@ namespace BibleScreen.Tests.App
 			Device.Invoke(() => list.Finish());
 			ForgetWallpaperManager();
 			Device.SetNetwork(false);
-			list = await OpenWallpapers();
+			list = await AppHost.OpenFromFeed<WallpapersView>(Resource.Id.action_wallpapers);
 			var error = list.FindViewById(global::Android.Resource.Id.Empty);
 			await WaitFor(() => error.Visibility == ViewStates.Visible);
 			Device.SetNetwork(true);
@@ -70,7 +70,7 @@ namespace BibleScreen.Tests.App
 		[Fact]
 		public async Task WallpaperDownloadsListsSizesDownloadsAnotherSetsAndShares()
 		{
-			var list = await OpenWallpapers();
+			var list = await AppHost.OpenFromFeed<WallpapersView>(Resource.Id.action_wallpapers);
 			var grid = (GridView) list.FindViewById(Resource.Id.wallpapers_grid);
 			await WaitFor(() => grid.ChildCount == 12);
 			Device.Invoke(() => grid.PerformItemClick(grid.GetChildAt(7), 7, 7));
@@ -109,14 +109,6 @@ namespace BibleScreen.Tests.App
 		}
 
 		static ListView SizesList() => AppHost.Views(Device.Dialogs.Last().Window.DecorView).OfType<ListView>().Single();
-
-		static async Task<WallpapersView> OpenWallpapers()
-		{
-			var feed = await VideoFeedAppTests.Launch();
-			Device.Invoke(() => feed.SelectOptionsItem(Resource.Id.action_wallpapers));
-			await WaitFor(() => Device.CurrentActivity is WallpapersView);
-			return Device.Invoke(() => (WallpapersView) Device.CurrentActivity);
-		}
 
 		static void ForgetWallpaperManager() => typeof(VotdWallpaperManager).GetField("s_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Android;
 using Android.Content;
 using Android.Widget;
-using BibleScreen.Droid.Views;
 using BibleScreen.Tests.App;
 using Cirrious.CrossCore;
 using Lorvinix.Mobile;
@@ -30,8 +29,7 @@ namespace BibleScreen.Tests.Platform
 		public async Task NewestEntryForAndroidIsOfferedOnceAndInstalledOnYesAndAnUnknownChannelFindsNothing()
 		{
 			Device.InstallerPackageName = null;
-			Device.Launch(Device.LauncherActivity);
-			await AppHost.WaitFor(() => Device.CurrentActivity is VideoFeedView, 15000);
+			await AppHost.Launch();
 			var manager = new UpdateManager(Mvx.Resolve<UpdateInstaller>(), PlatformHost.DeviceSettingsIn("updates"), Mvx.Resolve<ApplicationInfo>()) { Channel = "nightly" };
 			Mvx.RegisterSingleton(manager);
 			await new TestApp().StartUpdates();

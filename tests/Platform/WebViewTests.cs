@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Android;
@@ -15,6 +14,7 @@ using Lorvinix.Mobile;
 using Lorvinix.Mobile.ViewModels.Android;
 using Lorvinix.Mobile.ViewModels.Browser;
 using Xunit;
+using BibleScreen.Tests.App;
 using static BibleScreen.Tests.Platform.PlatformHost;
 
 namespace BibleScreen.Tests.Platform
@@ -32,9 +32,9 @@ namespace BibleScreen.Tests.Platform
 			var info = new AndroidProductConfiguration();
 			Mvx.RegisterSingleton<ApplicationInfo>(info);
 			Mvx.RegisterSingleton(new Libronix.Utility.Net.CookieManager());
-			using (var site = Serve(FreePort()))
+			using (var site = Serve(AppHost.FreePort()))
 			{
-				Uri first = new Uri(site.Prefixes.Single() + "first"), second = new Uri(first, "second"), later = new Uri($"http://127.0.0.1:{FreePort()}/later");
+				Uri first = new Uri(site.Prefixes.Single() + "first"), second = new Uri(first, "second"), later = new Uri($"http://127.0.0.1:{AppHost.FreePort()}/later");
 				Device.Launch(typeof(Activity));
 				await WaitFor(() => Device.CurrentActivity != null);
 				var fragment = new BrowserFragment();
@@ -87,15 +87,6 @@ namespace BibleScreen.Tests.Platform
 				}
 			});
 			return listener;
-		}
-
-		static int FreePort()
-		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint) probe.LocalEndpoint).Port;
-			probe.Stop();
-			return port;
 		}
 
 		sealed class BrowserFragment : WebViewFragmentBase<BrowserViewModel>
