@@ -65,24 +65,21 @@ namespace Services
 			return Reply.Text(Select(reply, fields, "").ToJsonString(), "application/json; charset=utf-8");
 		}
 
+		/// <summary>
+		/// A verse's file (one of its sizes) or thumbnail (any size up to the maximum).
+		/// </summary>
 		[Route(c_host, "/v1/files/*")]
-		private static Reply Files(Request request)
-		{
-			var match = Regex.Match(request.Path, @"^/v1/files/([^/]+)/(\d+)x(\d+)\.png$");
-			var verse = s_verses.FirstOrDefault(x => x.Id == match.Groups[1].Value);
-			if (!match.Success || verse == null || !verse.Files.Contains((Number(match, 2), Number(match, 3))))
-				return null;
-			return new Reply { ContentType = c_mediaType, Body = Picture(verse, Number(match, 2), Number(match, 3)) };
-		}
-
 		[Route(c_host, "/v1/thumbnails/*")]
-		private static Reply Thumbnails(Request request)
+		private static Reply Pictures(Request request)
 		{
-			var match = Regex.Match(request.Path, @"^/v1/thumbnails/([^/]+)/(\d+)x(\d+)\.png$");
-			var verse = s_verses.FirstOrDefault(x => x.Id == match.Groups[1].Value);
-			if (!match.Success || verse == null || new[] { Number(match, 2), Number(match, 3) }.Any(x => x < 1 || x > c_maxThumbnail))
+			var match = Regex.Match(request.Path, @"^/v1/(files|thumbnails)/([^/]+)/(\d+)x(\d+)\.png$");
+			var verse = s_verses.FirstOrDefault(x => x.Id == match.Groups[2].Value);
+			if (!match.Success || verse == null)
 				return null;
-			return new Reply { ContentType = c_mediaType, Body = Picture(verse, Number(match, 2), Number(match, 3)) };
+			int width = Number(match, 3), height = Number(match, 4);
+			if (match.Groups[1].Value == "files" ? !verse.Files.Contains((width, height)) : new[] { width, height }.Any(x => x < 1 || x > c_maxThumbnail))
+				return null;
+			return new Reply { ContentType = c_mediaType, Body = Picture(verse, width, height) };
 		}
 
 		private static JsonObject ToJson(Verse verse, List<(int Width, int Height)> files, Match thumbnail, string[] fields)
