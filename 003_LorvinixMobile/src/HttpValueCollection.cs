@@ -86,8 +86,8 @@ namespace Lorvinix.Mobile
 				var key = item.Key;
 
 				// Matching follows the dictionary's own comparer, not the case-insensitive rule
-				// used elsewhere.
-				if (excludeKeys != null && excludeKeys.Contains(key))
+				// used elsewhere; a null key, which no dictionary holds, is never excluded.
+				if (excludeKeys != null && key != null && excludeKeys.Contains(key))
 					continue;
 
 				var value = item.Value;

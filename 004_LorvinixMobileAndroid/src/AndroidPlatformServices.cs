@@ -64,8 +64,7 @@ namespace Lorvinix.Mobile.Android
 
         public override bool TryDeleteFile(string path)
         {
-            // Here the path goes to FileUtility.TryDelete unresolved, unlike the other members.
-            return FileUtility.TryDelete(path);
+            return FileUtility.TryDelete(ResolvePath(path));
         }
 
         string ResolvePath(string path)

@@ -158,7 +158,7 @@ namespace Lorvinix.Mobile.Android
 			{
 				if (Callback != null)
 				{
-					Callback(result.ToString());
+					Callback(result?.ToString());
 				}
 			}
 		}
@@ -443,15 +443,19 @@ namespace Lorvinix.Mobile.Android
 				m_webView.RestoreState(m_savedWebViewState);
 				m_savedWebViewState = null;
 			}
-			// Pending content takes priority over a pending URL; only one of them is loaded.
+			// Pending content takes priority over a pending URL; only one of them is loaded, once.
 			if (m_pendingContent != null)
 			{
 				LoadContent(m_pendingContentUrl, m_pendingContent);
+				m_pendingContent = null;
 			}
 			else if (m_pendingUrl != null)
 			{
-                NavigateWebView(m_pendingUrl);
+				// Cleared before navigating, so a URL that NavigateWebView keeps pending while
+				// offline stays pending.
+				var pendingUrl = m_pendingUrl;
 				m_pendingUrl = null;
+                NavigateWebView(pendingUrl);
 			}
 		}
 
@@ -487,8 +491,9 @@ namespace Lorvinix.Mobile.Android
 
 				if (m_pendingUrl != null)
 				{
-					NavigateWebView(m_pendingUrl);
+					var pendingUrl = m_pendingUrl;
 					m_pendingUrl = null;
+					NavigateWebView(pendingUrl);
 				}
 			}
 		}
@@ -625,12 +630,15 @@ namespace Lorvinix.Mobile.Android
 		private void OnPageError(string url)
 		{
 			Log.Info("OnPageError m_lastLoadingUrl={0} | pending={1}", m_lastLoadingUrl, m_pendingUrl);
-			// Errors for a URL other than the one loading, such as a subresource, are ignored.
-			if (m_lastLoadingUrl == null || m_lastLoadingUrl == url)
+			// Errors for a URL other than the one loading or pending, such as a subresource, are
+			// ignored.
+			if (m_lastLoadingUrl == null || m_lastLoadingUrl == url || m_pendingUrl == url)
 			{
 				m_hasError = true;
 
-				if (m_lastLoadingUrl != null && m_lastLoadingUrl != "about:blank")
+				// Only the page that failed while loading is replaced; a pending URL that could not
+				// be loaded leaves the page shown in place.
+				if (m_lastLoadingUrl == url && m_lastLoadingUrl != "about:blank")
 				{
 					if (m_pendingUrl == null)
 					{

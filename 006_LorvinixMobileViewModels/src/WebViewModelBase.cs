@@ -23,6 +23,7 @@ namespace Lorvinix.Mobile.ViewModels
         bool m_showLoading;
         bool m_hasError;
         bool m_shouldLoadTitle;
+        bool m_isTitleFromPage;
         MvxCommand m_navigateForwardCommand;
         MvxCommand m_navigateBackCommand;
         MvxCommand m_reloadCommand;
@@ -86,6 +87,7 @@ namespace Lorvinix.Mobile.ViewModels
                 if (m_shouldLoadTitle && !m_isLoading && !m_hasError)
                 {
                     m_title = EvaluateScript("document.title");
+                    m_isTitleFromPage = true;
                     m_shouldLoadTitle = false;
                 }
 
@@ -93,7 +95,11 @@ namespace Lorvinix.Mobile.ViewModels
                 // bindings never get null.
                 return m_title ?? (m_isLoading ? OurResources.BrowserLoadingTitle : String.Empty);
             }
-            set { this.SetPropertyField(TitleProperty, value, ref m_title); }
+            set
+            {
+                m_isTitleFromPage = false;
+                this.SetPropertyField(TitleProperty, value, ref m_title);
+            }
         }
 
         /// <summary>
@@ -112,8 +118,9 @@ namespace Lorvinix.Mobile.ViewModels
                 if (didChange)
                 {
                     bool finishedLoading = !m_isLoading && !m_hasError;
-                    // A title set explicitly is kept; only a missing one is fetched from the page.
-                    if (finishedLoading && m_title == null)
+                    // A title set explicitly is kept; a missing one, or one read from the previous
+                    // page, is fetched from the page.
+                    if (finishedLoading && (m_title == null || m_isTitleFromPage))
                     {
                         // The title is read lazily from the page the next time it is requested.
                         m_shouldLoadTitle = true;

@@ -129,9 +129,8 @@ namespace Lorvinix.Mobile.ViewModels.Android
                 ViewModel.ScriptExecutor = null;
             }
 
-            // This assumes SetWebView ran before the fragment is destroyed; otherwise the
-            // controller is null here.
-            m_androidWebViewController.Dispose();
+            // The controller is null here when SetWebView never ran.
+            m_androidWebViewController?.Dispose();
         }
 
         public override void OnViewModelSet()

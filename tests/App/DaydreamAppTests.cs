@@ -42,7 +42,7 @@ namespace BibleScreen.Tests.App
 
 			await AppHost.WaitFor(() => video.IsPlaying && splash.Visibility == ViewStates.Gone);
 			Assert.True(splashWhenPrepared);
-			Assert.Equal("http://media.assets.example/live/BibleScreen/playlist.m3u8", video.VideoPath);
+			Assert.Equal("https://media.assets.example/live/BibleScreen/playlist.m3u8", video.VideoPath);
 			Assert.Equal(0, video.Player.LeftVolume);
 			Assert.Equal(ViewStates.Gone, error.Visibility);
 

@@ -44,7 +44,7 @@ namespace BibleScreen.Tests.App
 			var controls = feed.FindViewById(Resource.Id.bottom_controls);
 
 			await WaitFor(() => video.IsPlaying && controls.Visibility == ViewStates.Gone);
-			Assert.Equal("http://media.assets.example/live/BibleScreen/playlist.m3u8", video.VideoPath);
+			Assert.Equal("https://media.assets.example/live/BibleScreen/playlist.m3u8", video.VideoPath);
 			Assert.False(Device.Invoke(() => feed.ActionBar.IsShowing));
 
 			Device.Invoke(() => feed.FindViewById(global::Android.Resource.Id.Content).PerformTouch());

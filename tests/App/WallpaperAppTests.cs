@@ -68,6 +68,17 @@ namespace BibleScreen.Tests.App
 		}
 
 		[Fact]
+		public void ThumbnailCacheCountsKilobytesAndDropsTheLeastRecentlyUsed()
+		{
+			var cache = new BibleScreen.Droid.Util.BitmapLruCache(100);
+			foreach (var url in new[] { "a", "b", "c" })
+				cache.PutBitmap(url, global::Android.Graphics.Bitmap.CreateBitmap(100, 100, global::Android.Graphics.Bitmap.Config.Argb8888));
+
+			Assert.Null(cache.GetBitmap("a"));
+			Assert.NotNull(cache.GetBitmap("c"));
+		}
+
+		[Fact]
 		public async Task WallpaperDownloadsListsSizesDownloadsAnotherSetsAndShares()
 		{
 			var list = await AppHost.OpenFromFeed<WallpapersView>(Resource.Id.action_wallpapers);

@@ -80,7 +80,7 @@ namespace BibleScreen.Tests.Core
 			host.Http.Respond = x => FakeHttp.Reply(status, body);
 
 			Assert.Equal(expected, await VideoStreamUtility.GetStreamPath(CancellationToken.None));
-			Assert.Equal("http://media.assets.example/BibleScreen-config.json", Assert.Single(host.Http.Requests).RequestUri.AbsoluteUri);
+			Assert.Equal("https://media.assets.example/BibleScreen-config.json", Assert.Single(host.Http.Requests).RequestUri.AbsoluteUri);
 		}
 
 		[Theory]
@@ -111,6 +111,8 @@ namespace BibleScreen.Tests.Core
 		{
 			var host = TestHost.Reset();
 			var feed = LoadFeed();
+			// No saved state to reload leaves the address unknown, to be fetched.
+			feed.ReloadState(null);
 			TestHost.Ui.Run(() => feed.IsFocusedChanged(true));
 			await TestHost.WaitUntil(() => feed.PlaybackState == PlaybackState.LoadingError);
 

@@ -37,6 +37,7 @@ namespace BibleScreen.Tests.Lib
 			Assert.Equal("a%20b=1%262&c=", values.ToString());
 			Assert.Equal("a b=1&2&c=", values.ToString(false));
 			Assert.Equal("c=", values.ToString(true, new Hashtable { { "a b", null } }));
+			Assert.Equal("b&c=", HttpUtility.ParseQueryString("a=1&b&c=").ToString(false, new Hashtable { { "a", null } }));
 		}
 
 		[Fact]

@@ -89,6 +89,12 @@ namespace BibleScreen.Tests.Platform
 			Assert.Equal("x", settings.GetStringValue("Name"));
 			var moved = Assert.Single(Directory.GetFiles(Path.GetDirectoryName(path), "UserSettings.db-*.notupgraded"));
 			Assert.Equal(1L, Query(moved, "select count(*) from Other"));
+
+			// A relative name is in the app's folder when it is deleted, as when it is moved or looked for.
+			var relative = Path.Combine("User", "foreign", Path.GetFileName(moved));
+			Assert.True(Lorvinix.Mobile.IO.File.Exists(relative));
+			Assert.True(Lorvinix.Mobile.IO.File.TryDelete(relative));
+			Assert.False(File.Exists(moved));
 		}
 
 		[Fact]
@@ -171,12 +177,18 @@ namespace BibleScreen.Tests.Platform
 				Assert.Equal(5, reader.FieldCount);
 				Assert.Equal(new object[] { 1L, 2.5, "x", new byte[] { 1, 2 }, null }, Enumerable.Range(0, 5).Select(reader.GetValue));
 				Assert.Equal(2.5, reader["B"]);
+				// A null buffer gives the blob's length; a range past its end gives the bytes there are.
+				Assert.Equal(2, reader.GetBytes(3, 0, null, 0, 0));
+				var bytes = new byte[4];
+				Assert.Equal(1, reader.GetBytes(3, 1, bytes, 0, 4));
+				Assert.Equal(2, bytes[0]);
 				Assert.Throws<IndexOutOfRangeException>(() => reader.GetOrdinal("b"));
 				Assert.False(reader.Read());
 				Assert.True(reader.NextResult());
 				Assert.True(reader.Read());
 				Assert.Equal("second", reader.GetString(0));
 				Assert.False(reader.NextResult());
+				reader.Close();
 			}
 		}
 

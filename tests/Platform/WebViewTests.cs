@@ -11,6 +11,7 @@ using Android.Webkit;
 using BibleScreen.Droid;
 using Cirrious.CrossCore;
 using Lorvinix.Mobile;
+using Lorvinix.Mobile.Android;
 using Lorvinix.Mobile.ViewModels.Android;
 using Lorvinix.Mobile.ViewModels.Browser;
 using Xunit;
@@ -51,8 +52,14 @@ namespace BibleScreen.Tests.Platform
 				Assert.Equal("first page", Device.Invoke(() => browser.Title));
 				Assert.Equal(info.UserAgent, fragment.WebView.Settings.UserAgentString);
 				Assert.True(fragment.WebView.Settings.JavaScriptEnabled && fragment.WebView.Settings.DomStorageEnabled);
+				// Asked for while offline, the page is an error until the network is back and it is reloaded; its title is its own.
+				Device.SetNetwork(false);
 				Device.Invoke(() => browser.RequestUri(second));
-				await WaitFor(() => browser.ActualUri == second && !browser.IsLoading);
+				await WaitFor(() => browser.HasError && browser.ActualUri == first);
+				Device.SetNetwork(true);
+				Device.Invoke(() => browser.ReloadCommand.Execute(null));
+				await WaitFor(() => browser.ActualUri == second && !browser.IsLoading && !browser.HasError);
+				Assert.Equal("second page", Device.Invoke(() => browser.Title));
 				Device.Invoke(() => browser.NavigateBackCommand.Execute(null));
 				await WaitFor(() => browser.ActualUri == first && !browser.IsLoading);
 
@@ -65,6 +72,60 @@ namespace BibleScreen.Tests.Platform
 				}
 				Device.Invoke(() => Device.CurrentActivity.Finish());
 			}
+		}
+
+		[Fact]
+		public async Task ControllerKeepsAPageItCouldNotLoadOfflineAndLoadsPendingContentOnce()
+		{
+			Begin();
+			using (var site = Serve(AppHost.FreePort()))
+			{
+				string first = site.Prefixes.Single() + "first", second = site.Prefixes.Single() + "second";
+				var controller = new AndroidWebViewController(new AndroidProductConfiguration(), new Libronix.Utility.Net.CookieManager());
+				var view = Device.Invoke(() => new WebView(Application.Context));
+
+				// A URL pending at attach, or at activation after a deactivation, stays pending while offline and loads on reload.
+				Device.SetNetwork(false);
+				Device.Invoke(() => { controller.Navigate(first); controller.AttachToView(view); });
+				Assert.True(controller.HasError());
+				Assert.Equal(first, controller.GetLogicalUrl());
+				Device.SetNetwork(true);
+				Device.Invoke(controller.Reload);
+				await WaitFor(() => view.Url == first && !controller.IsLoadingPage() && !controller.HasError());
+				Device.Invoke(controller.Deactivate);
+				await WaitFor(() => view.Url == "about:blank" && !controller.IsLoadingPage());
+				Device.SetNetwork(false);
+				Device.Invoke(controller.Activate);
+				Assert.Equal(first, controller.GetLogicalUrl());
+				Device.SetNetwork(true);
+				Device.Invoke(controller.Reload);
+				await WaitFor(() => view.Url == first && !controller.IsLoadingPage());
+
+				// Content given before the first attach is not loaded again by a later one, which loads the pending URL.
+				var content = new AndroidWebViewController(new AndroidProductConfiguration(), new Libronix.Utility.Net.CookieManager());
+				Device.Invoke(() => { content.LoadContent("about:content", "<title>content</title>"); content.AttachToView(view); });
+				await WaitFor(() => view.Url == "about:content" && !content.IsLoadingPage());
+				var other = Device.Invoke(() => new WebView(Application.Context));
+				Device.Invoke(() => { content.DetachFromView(); content.Navigate(second); content.AttachToView(other); });
+				await WaitFor(() => other.Url == second && !content.IsLoadingPage());
+			}
+		}
+
+		[Fact]
+		public async Task FragmentDestroyedBeforeItsWebViewIsSetCloses()
+		{
+			Begin();
+			Device.Launch(typeof(Activity));
+			await WaitFor(() => Device.CurrentActivity != null);
+			var fragment = new BrowserFragment { Headless = true };
+			Device.Invoke(() =>
+			{
+				fragment.ViewModel = new BrowserViewModel();
+				Device.CurrentActivity.FragmentManager.BeginTransaction().Add(fragment, "browser").Commit();
+			});
+			Device.Invoke(() => Device.CurrentActivity.Finish());
+			await WaitFor(() => Device.CurrentActivity == null);
+			Assert.Empty(Device.Crashes);
 		}
 
 		/// <summary>
@@ -92,9 +153,12 @@ namespace BibleScreen.Tests.Platform
 		sealed class BrowserFragment : WebViewFragmentBase<BrowserViewModel>
 		{
 			public WebView WebView;
+			public bool Headless;
 
 			public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 			{
+				if (Headless)
+					return null;
 				WebView = new WebView(Activity);
 				SetWebView(WebView);
 				return WebView;

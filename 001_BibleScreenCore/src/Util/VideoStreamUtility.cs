@@ -10,7 +10,7 @@ namespace BibleScreen.Core.Util
     public sealed class VideoStreamUtility
     {
         private const string c_tag = nameof(VideoStreamUtility);
-        private const string c_configUrl = "http://media.assets.example/BibleScreen-config.json";
+        private const string c_configUrl = "https://media.assets.example/BibleScreen-config.json";
 
         /// <summary>
         /// Returns the video stream URL from the remote config file, or null on any network, status

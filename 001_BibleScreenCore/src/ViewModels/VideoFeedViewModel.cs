@@ -257,7 +257,7 @@ namespace BibleScreen.Core.ViewModels
 			Log.Debug("ReloadState, saved VideoPath={0}", savedState.IfNotNull(x => x.VideoPath));
 			// Restores the path with no notification; Start reads it afterwards to choose the
 			// initial state.
-			m_videoPath = savedState.VideoPath;
+			m_videoPath = savedState.IfNotNull(x => x.VideoPath);
 		}
 
 		public SavedState SaveState()

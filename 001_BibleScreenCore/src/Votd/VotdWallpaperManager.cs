@@ -111,12 +111,12 @@ namespace BibleScreen.Core.Votd
                 nextToken = response?.Next;
             } while (!cancellationSource.IsCancellationRequested && response != null && nextToken != null);
 
-            // A cancelled load leaves state to the load that replaced it; an empty result,
-            // including a first-page failure, is reported as an error.
+            // A cancelled load leaves state to the load that replaced it; an empty result or a
+            // failed page, the first or a later one, is reported as an error.
             if (!cancellationSource.IsCancellationRequested)
             {
                 m_loadWallpaperListCancellationSource = null;
-                if (m_wallpaperList.Count != 0)
+                if (m_wallpaperList.Count != 0 && response != null)
                     HasLoadedWallpaperList = true;
                 else
                     HasErrorLoadingWallpaperList = true;

@@ -244,9 +244,10 @@ namespace BibleScreen.Droid.Util
         /// <summary>
         /// Gives the size in kilobytes to match the constructor's unit.
         /// </summary>
-        protected int SizeOf(string key, Bitmap value)
+        protected override int SizeOf(Java.Lang.Object key, Java.Lang.Object value)
         {
-            return value.RowBytes*value.Height/1024;
+            var bitmap = (Bitmap) value;
+            return bitmap.RowBytes*bitmap.Height/1024;
         }
 
         #region IImageCache implementation

@@ -110,15 +110,15 @@ namespace BibleScreen.Droid.Util
 
 			protected internal override void OnStateUpdated(NetworkInfo networkInfo)
 			{
-				// The new and previous values are captured on the broadcast thread, before
-				// posting.
+				// The new values are captured on the broadcast thread, before posting; the
+				// previous ones are read when the update runs, after any update posted before it.
 				var isConnected = (null != networkInfo) && networkInfo.IsConnected;
-				var wasConnected = m_monitor.m_connected;
 				var isWifi = isConnected && networkInfo.Type == ConnectivityType.Wifi;
-				var wasWifi = m_monitor.m_wifi;
 				// The state is written and the event raised on the handler's (main) thread.
 				m_monitor.m_handler.Post(() =>
 				{
+					var wasConnected = m_monitor.m_connected;
+					var wasWifi = m_monitor.m_wifi;
 					// Only dispatch if still monitoring
 					if (m_monitor.Monitoring)
 					{

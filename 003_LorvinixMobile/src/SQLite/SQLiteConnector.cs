@@ -41,7 +41,16 @@ namespace Lorvinix.Mobile.SQLite
 			if (m_db == null)
 			{
 				var rc = raw.sqlite3_open(m_path, out m_db);
-				VerifyOk(rc);
+				try
+				{
+					VerifyOk(rc);
+				}
+				catch
+				{
+					// A handle that failed to open is closed, so the next call opens the file again.
+					DisposableUtility.Dispose(ref m_db);
+					throw;
+				}
 			}
 
 			m_openRefCount++;

@@ -15,9 +15,9 @@ namespace Lorvinix.Mobile.SQLite
 		{
 			m_db = null;
 			// Close disposes only the current statement; statements not yet reached by the
-			// enumerator are not disposed here. A second Close throws, because m_statements is
-			// already null.
-			m_statements.Current.Dispose();
+			// enumerator are not disposed here. A second Close, such as Dispose after Close,
+			// finds m_statements already null and does nothing more.
+			m_statements?.Current.Dispose();
 			m_statements = null;
 			m_parameterNamesAndValues = null;
 		}
@@ -87,10 +87,13 @@ namespace Lorvinix.Mobile.SQLite
 		public long GetBytes(int i, long fieldOffset, byte[] buffer, int bufferoffset, int length)
 		{
 			var blob = raw.sqlite3_column_blob(m_statements.Current, i).ToArray();
-			// Copies exactly length bytes starting at fieldOffset; a range past the end of the
-			// blob throws instead of returning a shorter count.
+			// A null buffer asks for the field's length; otherwise up to length bytes starting at
+			// fieldOffset are copied, fewer where the blob ends first, and their count returned.
+			if (buffer == null)
+				return blob.Length;
+			length = Math.Min(length, blob.Length - (int) fieldOffset);
 			Array.Copy(blob, (int) fieldOffset, buffer, bufferoffset, length);
-			return Math.Min(length, blob.Length);
+			return length;
 		}
 
 		public char GetChar(int i)

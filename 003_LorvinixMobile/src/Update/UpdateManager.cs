@@ -118,7 +118,7 @@ namespace Lorvinix.Mobile.Update
 						// so "1.10" beats "1.9".
 						var testEntry = updateEntries.OrderByDescending(x => x.Version, Comparer<string>.Create(CompareVersions)).First();
 
-						UpdateAvailable(this, testEntry);
+						UpdateAvailable?.Invoke(this, testEntry);
 					}
 				}
 				else
