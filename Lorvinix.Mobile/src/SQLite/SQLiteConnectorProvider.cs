@@ -83,14 +83,14 @@ namespace Lorvinix.Mobile.SQLite
 						if (!validateDatabase(connector))
 							throw new InvalidOperationException("Invalid database: " + path);
 					}
-					catch (DbException exoleisdbn)
+					catch (DbException ex)
 					{
-						Log.Error("Error opening database at '{0}'.\n{1}", path, exoleisdbn);
-						throw new InvalidOperationException("Invalid database: " + path, exoleisdbn);
+						Log.Error("Error opening database at '{0}'.\n{1}", path, ex);
+						throw new InvalidOperationException("Invalid database: " + path, ex);
 					}
-					catch (DatabaseVersionException exoleoldb)
+					catch (DatabaseVersionException ex)
 					{
-						Log.Error("Error opening database at '{0}'.\n{1}", path, exoleoldb);
+						Log.Error("Error opening database at '{0}'.\n{1}", path, ex);
 						throw;
 					}
 				}
