@@ -584,7 +584,7 @@ namespace Lorvinix.Mobile
 					// A version-1 database is recognised by a table named after this settings
 					// instance and no readable Info table. If neither is found the version is 0,
 					// which the upgrade helper treats as "no usable schema".
-					if (hasSettings == 1 && hasSettings != null)
+					if (hasSettings == 1)
 					{
 						version = 1;
 					}
