@@ -1081,8 +1081,8 @@ namespace Lorvinix.Mobile
 			m_applicationName = applicationName;
 			// GetType returns the runtime subclass, so the version and user agent come from the
 			// derived application's assembly, not from this library.
-			m_applicationVersion = base.GetType().GetAssembly().GetName().Version.ToInvariantString();
-			m_userAgent = HttpWebRequestUtility.CreateUserAgent(this.ApplicationName, base.GetType());
+			m_applicationVersion = GetType().GetAssembly().GetName().Version.ToInvariantString();
+			m_userAgent = HttpWebRequestUtility.CreateUserAgent(this.ApplicationName, GetType());
 			m_supportsRemoteNotification = supportsRemoteNotification;
 		}
 
