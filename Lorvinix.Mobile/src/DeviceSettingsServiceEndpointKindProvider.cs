@@ -30,19 +30,19 @@ namespace Lorvinix.Mobile
 		{
 			// The stored setting is read once and cached until a change notification for this key
 			// clears it; the default applies only when the setting is absent.
-			return m_kind ?? (m_kind = m_settings.GetStringValue("ServiceEndpointKind", "Secure"));
+			return m_kind ?? (m_kind = m_settings.GetStringValue(DeviceSettings.KeyServiceEndpointKind, ServiceEndpointUtility.EndpointKindSecure));
 		}
 
 		public void SetKind(string value)
 		{
-			m_settings.SetStringValue("ServiceEndpointKind", value);
+			m_settings.SetStringValue(DeviceSettings.KeyServiceEndpointKind, value);
 		}
 		#endregion
 
 		#region Event Handlers
 		private void OnValueChanged(object sender, GenericEventArgs<string> e)
 		{
-			if (e.Value == "ServiceEndpointKind")
+			if (e.Value == DeviceSettings.KeyServiceEndpointKind)
 			{
 				m_kind = null;
 				KindChanged.Raise(this);
