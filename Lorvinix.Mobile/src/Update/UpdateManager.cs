@@ -116,9 +116,9 @@ namespace Lorvinix.Mobile.Update
 					{
 						// Picks the highest of the newer, installable entries by numeric version,
 						// so "1.10" beats "1.9".
-						var testEntry = updateEntries.OrderByDescending(x => x.Version, Comparer<string>.Create(CompareVersions)).First();
+						var latestEntry = updateEntries.OrderByDescending(x => x.Version, Comparer<string>.Create(CompareVersions)).First();
 
-						UpdateAvailable?.Invoke(this, testEntry);
+						UpdateAvailable?.Invoke(this, latestEntry);
 					}
 				}
 				else
