@@ -170,9 +170,7 @@ namespace Lorvinix.Mobile.SQLite
 						if (raw.sqlite3_column_type(stmt, 0) == raw.SQLITE_NULL)
 							break;
 
-						Type t = typeof(T);
-
-						result = (T) SQLiteConnectorUtility.GetColumn(stmt, 0, t);
+						result = (T) SQLiteConnectorUtility.GetColumn(stmt, 0, typeof(T));
 
 						break;
 					}
