@@ -171,8 +171,7 @@ namespace BibleScreen.Core.ViewModels
                 var wallpaperSize = m_wallpaperSizes.SelectedItem.Size;
                 // Throws if no file matches; selectable sizes are built from these files, so one
                 // matches.
-                var wallpaperFile = m_verseDto.Files.First(x => x.Width == wallpaperSize.Width && x.Height == wallpaperSize.Height);
-                return wallpaperFile;
+                return m_verseDto.Files.First(x => x.Width == wallpaperSize.Width && x.Height == wallpaperSize.Height);
             }
         }
 
