@@ -497,7 +497,7 @@ namespace BibleScreen.Core.ViewModels
 			Log.Debug("OnNetworkConnectivityChanged: {0}", isConnected);
 			// Only reconnects when the error screen is showing; a change during normal playback is
 			// ignored.
-			if (m_showConnectivityError & isConnected)
+			if (m_showConnectivityError && isConnected)
 			{
 				Play();
 			}
