@@ -11,7 +11,6 @@ namespace BibleScreen.Core.ViewModels
     /// </summary>
     public sealed class WallpaperItem : ExpressionNotifyPropertyChangedBase
     {
-        // Fields
         private readonly VotdVerseDto m_dto;
 
         public WallpaperItem(VotdVerseDto dto)
