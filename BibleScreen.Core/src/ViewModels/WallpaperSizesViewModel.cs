@@ -13,7 +13,7 @@ namespace BibleScreen.Core.ViewModels
     public sealed class WallpaperSizesViewModel : ListViewModelBase<WallpaperSize>
     {
         public WallpaperSizesViewModel()
-            : base(default(ReadOnlyCollection<WallpaperSize>))
+            : base(null)
         {
         }
 
