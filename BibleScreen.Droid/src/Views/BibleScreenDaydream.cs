@@ -36,7 +36,6 @@ namespace BibleScreen.Droid.Views
 
             // because of the Xamarin symbiotic dream service initialization scenario created by starting
             // the dream service from the main Android activity, we manually run the setup singleton
-            var context = Android.App.Application.Context;
             // Must run before any Mvx.Resolve call, because this service can start without the
             // activity having set up MvvmCross.
             MvxAndroidSetupSingleton.EnsureSingletonAvailable(Android.App.Application.Context).EnsureInitialized();
