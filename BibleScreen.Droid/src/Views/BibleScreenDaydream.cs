@@ -7,6 +7,7 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using BibleScreen.Core.Util;
+using BibleScreen.Core.ViewModels;
 using Cirrious.CrossCore;
 using Cirrious.MvvmCross.Droid.Platform;
 using Lorvinix.Mobile;
@@ -56,7 +57,7 @@ namespace BibleScreen.Droid.Views
                 var mediaPlayerSender = (MediaPlayer)preparedSender;
 
                 // Sound is off unless the DaydreamSoundEnabled setting is true.
-                var volume = Mvx.Resolve<UserSettings>().GetBoolValue("DaydreamSoundEnabled", false) ? 1.0f : 0.0f;
+                var volume = Mvx.Resolve<UserSettings>().GetBoolValue(BibleScreenDaydreamSettingsViewModel.SoundEnabledSettingKey, false) ? 1.0f : 0.0f;
                 mediaPlayerSender.SetVolume(volume, volume);
 
                 mediaPlayerSender.Info += (infoSender, infoArgs) =>
