@@ -1,4 +1,5 @@
 using Android.App;
+using Android.Content;
 using Android.Net;
 
 namespace BibleScreen.Droid.Util
@@ -26,7 +27,7 @@ namespace BibleScreen.Droid.Util
 		public static NetworkInfo GetActiveNetworkInfo()
 		{
 			// ActiveNetworkInfo is null when no network is active.
-			return ((ConnectivityManager)Application.Context.GetSystemService("connectivity")).ActiveNetworkInfo;
+			return ((ConnectivityManager)Application.Context.GetSystemService(Context.ConnectivityService)).ActiveNetworkInfo;
 		}
 	}
 }
