@@ -78,7 +78,7 @@ namespace BibleScreen.Droid.Util
 			if ((((int)args.Visibility) & ((int)mTestFlags)) != 0)
 			{
 				// Before Jelly Bean, also hide the action bar and make the window full screen.
-				if ((int)Build.VERSION.SdkInt < Convert.ToInt32(BuildVersionCodes.JellyBean))
+				if (Build.VERSION.SdkInt < BuildVersionCodes.JellyBean)
 				{
 					mActivity.ActionBar.Hide();
 					mActivity.Window.SetFlags(WindowManagerFlags.Fullscreen, WindowManagerFlags.Fullscreen);
@@ -94,7 +94,7 @@ namespace BibleScreen.Droid.Util
 				mAnchorView.SystemUiVisibility = (StatusBarVisibility)mShowFlags;
 
 				// Before Jelly Bean, also show the action bar and leave full screen.
-				if ((int)Build.VERSION.SdkInt < Convert.ToInt32(BuildVersionCodes.JellyBean))
+				if (Build.VERSION.SdkInt < BuildVersionCodes.JellyBean)
 				{
 					mActivity.ActionBar.Show();
 					mActivity.Window.SetFlags(0, WindowManagerFlags.Fullscreen);
