@@ -50,15 +50,14 @@ namespace BibleScreen.Droid.Util
         public static Bitmap CreateFromFile(string filePath)
         {
             var options = new BitmapFactory.Options();
-            var path = filePath;
             options.InPurgeable = true;
             // The first pass decodes only the bounds, to choose a sample size. The second pass
             // decodes the pixels.
             options.InJustDecodeBounds = true;
-            BitmapFactory.DecodeFile(path, options);
+            BitmapFactory.DecodeFile(filePath, options);
             options.InSampleSize = CalculateSampleSize(options.OutHeight * options.OutWidth);
             options.InJustDecodeBounds = false;
-            return BitmapFactory.DecodeFile(path, options);
+            return BitmapFactory.DecodeFile(filePath, options);
         }
 
         public static Bitmap CreateFromBytes(byte[] bytes, BitmapFactory.Options options)
