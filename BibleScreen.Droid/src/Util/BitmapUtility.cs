@@ -216,7 +216,7 @@ namespace BibleScreen.Droid.Util
             }
             else
             {
-                return (int) (imageSize/1572864);
+                return imageSize/1572864;
             }
         }
     }
