@@ -32,8 +32,7 @@ namespace BibleScreen.Droid.Util
 			// The authority must match a FileProvider declared as the package name plus
 			// ".fileprovider", and the file must lie under its configured paths. Otherwise
 			// GetUriForFile throws.
-			var uri = FileProvider.GetUriForFile(Application.Context, Application.Context.PackageName + ".fileprovider", file);
-			return uri;
+			return FileProvider.GetUriForFile(Application.Context, Application.Context.PackageName + ".fileprovider", file);
 		}
 		
 		public static void setFileSharingPermissions(Intent intent)
