@@ -367,9 +367,9 @@ namespace BibleScreen.Droid.Views
         private Point NavBarSize()
         {
             var defaultDisplay = WindowManager.DefaultDisplay;
-            var realSize = new Point();
+            var usableSize = new Point();
             var fullSize = new Point();
-            defaultDisplay.GetSize(realSize);
+            defaultDisplay.GetSize(usableSize);
             if (Build.VERSION.SdkInt >= BuildVersionCodes.JellyBeanMr1)
             {
                 defaultDisplay.GetRealSize(fullSize);
@@ -389,13 +389,13 @@ namespace BibleScreen.Droid.Views
                 }
             }
 
-            if (realSize.X < fullSize.X)
+            if (usableSize.X < fullSize.X)
             {
-                return new Point(fullSize.X - realSize.X, realSize.Y);
+                return new Point(fullSize.X - usableSize.X, usableSize.Y);
             }
-            if (realSize.Y < fullSize.Y)
+            if (usableSize.Y < fullSize.Y)
             {
-                return new Point(realSize.X, fullSize.Y - realSize.Y);
+                return new Point(usableSize.X, fullSize.Y - usableSize.Y);
             }
             return new Point();
         }
