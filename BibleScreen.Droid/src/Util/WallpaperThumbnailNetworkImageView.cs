@@ -21,20 +21,20 @@ namespace BibleScreen.Droid.Util
 
 		}
 
-		public WallpaperThumbnailNetworkImageView(Context p0, IAttributeSet p1)
-			: base(p0, p1)
+		public WallpaperThumbnailNetworkImageView(Context context, IAttributeSet attrs)
+			: base(context, attrs)
 		{
 
 		}
 
-		public WallpaperThumbnailNetworkImageView(Context p0)
-			: base(p0)
+		public WallpaperThumbnailNetworkImageView(Context context)
+			: base(context)
 		{
 
 		}
 
-		public WallpaperThumbnailNetworkImageView(Context p0, IAttributeSet p1, int p2)
-			: base(p0, p1, p2)
+		public WallpaperThumbnailNetworkImageView(Context context, IAttributeSet attrs, int defStyle)
+			: base(context, attrs, defStyle)
 		{
 
 		}
