@@ -95,7 +95,7 @@ namespace Lorvinix.Mobile.ViewModels
         {
             // The property is set on the main thread because bindings are notified there,
             // whichever thread the work ran on.
-            Dispatcher.RequestMainThreadAction((Action)UpdateIsNetworkWorking);
+            Dispatcher.RequestMainThreadAction(UpdateIsNetworkWorking);
         }
 
         protected Scope StartWorking()
@@ -116,7 +116,7 @@ namespace Lorvinix.Mobile.ViewModels
 
         void SafeUpdateIsWorking()
         {
-            Dispatcher.RequestMainThreadAction((Action)UpdateIsWorking);
+            Dispatcher.RequestMainThreadAction(UpdateIsWorking);
         }
 
         protected bool SetPropertyField<T>(Expression<Func<T>> property, T newValue, ref T field)

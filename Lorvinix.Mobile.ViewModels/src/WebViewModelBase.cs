@@ -67,7 +67,7 @@ namespace Lorvinix.Mobile.ViewModels
                 {
                     Log.Info("Clearing requested uri");
                     // Clear the requested uri when we've actually loaded it.
-                    this.SetPropertyField(RequestedUriProperty, (Uri) null, ref m_requestedUri);
+                    this.SetPropertyField(RequestedUriProperty, null, ref m_requestedUri);
                     m_loadingRequestedUri = null;
                 }
 
