@@ -54,11 +54,11 @@ namespace Lorvinix.Mobile.ViewModels
         public static ViewModelInfo Create<TViewModel>(string title, bool willPush = false, Uri imageUrl = null, object parameters = null)
             where TViewModel : IMvxViewModel
         {
-            var insensitiveParameter = MvxSimplePropertyDictionaryExtensionMethods.ToSimplePropertyDictionary(parameters);
+            var parameterDictionary = MvxSimplePropertyDictionaryExtensionMethods.ToSimplePropertyDictionary(parameters);
             // When the helper returns null, null is passed on rather than an empty dictionary, so
             // consumers of Parameters must allow null.
             return new ViewModelInfo(typeof(TViewModel), title, willPush, imageUrl, 
-                insensitiveParameter == null ? null : insensitiveParameter.AsReadOnly());
+                parameterDictionary == null ? null : parameterDictionary.AsReadOnly());
         }
 
         /// <summary>
