@@ -162,7 +162,7 @@ namespace Lorvinix.Mobile.ViewModels.Android
                 if (Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
                     m_fileChooserCallback.OnReceiveValue(new[] { result });
                 else
-                    m_fileChooserCallback.OnReceiveValue((Java.Lang.Object)result);
+                    m_fileChooserCallback.OnReceiveValue(result);
 
                 // The callback is cleared so that a later result cannot answer the same request
                 // twice.
