@@ -72,10 +72,8 @@ namespace Lorvinix.Mobile.Android
         }
         public int PointsToPixels(double points)
         {
-            // 72 points per inch; 36 points at 320 dpi is 0.5 inch, 160 px. The local holds pixels
-            // despite its name.
-            int inches = this.InchesToPixels((points / 72));
-            return inches;
+            // 72 points per inch; 36 points at 320 dpi is 0.5 inch, 160 px.
+            return this.InchesToPixels(points / 72);
         }
 
         public int GetDeviceDensityDpi()
