@@ -87,7 +87,7 @@ namespace Lorvinix.Mobile.Android.Utility.DateTime
 		/// </summary>
 		public static double MillisecondsToMinutes(long milliseconds)
 		{
-			return MillisecondsToSeconds(milliseconds) / (double)c_conversionSecondsPerMinute;
+			return MillisecondsToSeconds(milliseconds) / c_conversionSecondsPerMinute;
 		}
 
 		/// <summary>
@@ -95,7 +95,7 @@ namespace Lorvinix.Mobile.Android.Utility.DateTime
 		/// </summary>
 		public static double MillisecondsToHours(long milliseconds)
 		{
-			return MillisecondsToMinutes(milliseconds) / (double)c_conversionMinutesPerHour;
+			return MillisecondsToMinutes(milliseconds) / c_conversionMinutesPerHour;
 		}
 
 		/// <summary>
@@ -104,7 +104,7 @@ namespace Lorvinix.Mobile.Android.Utility.DateTime
 		public static double MillisecondsToDays(long milliseconds)
 		{
 			// Example: 43200000 ms gives 43200 s, 720 min, 12 h, which is 0.5 days.
-			return MillisecondsToHours(milliseconds) / (double)c_conversionHoursPerDay;
+			return MillisecondsToHours(milliseconds) / c_conversionHoursPerDay;
 		}
 	}
 }
