@@ -163,7 +163,7 @@ namespace Lorvinix.Mobile.Android
 			}
 		}
 
-		private AndroidWebViewController.JavaScriptEvaluatorInterface m_javaScriptInterface;
+		private JavaScriptEvaluatorInterface m_javaScriptInterface;
 
 		private WebView m_webView;
 		private bool m_disposed;
